@@ -21,7 +21,7 @@ namespace SyroRex
 		
 		[global::System.Diagnostics.DebuggerStepThroughAttribute()]
 		protected override void OnCreateMainForm() {
-			this.MainForm = global::SyroRex.MainForm.DefInstance;
+			this.MainForm = global::SyroRex.My.MyProject.Forms.frmLogin;
 		}
 	}
 }
