@@ -4,10 +4,10 @@
 # Usage: source stubs/kerberos.sh <state folder>. Exports KRB5_CONFIG, KRB5_KDC_PROFILE and
 # KRB5CCNAME; makes the realm, the user's principal and the MSSQLSvc principals of the
 # stand-in under every name this machine goes by, starts the KDC and gets a ticket.
-state=$(realpath -m "${1:?state folder}")/krb5
+krb_state=$(realpath -m "${1:?state folder}")/krb5
 realm=SYROREX.TEST
-mkdir -p "$state"
-export KRB5_CONFIG=$state/krb5.conf KRB5_KDC_PROFILE=$state/kdc.conf KRB5CCNAME=FILE:$state/ccache
+mkdir -p "$krb_state"
+export KRB5_CONFIG=$krb_state/krb5.conf KRB5_KDC_PROFILE=$krb_state/kdc.conf KRB5CCNAME=FILE:$krb_state/ccache
 cat > "$KRB5_CONFIG" <<CONF
 [libdefaults]
   default_realm = $realm
@@ -28,12 +28,12 @@ cat > "$KRB5_KDC_PROFILE" <<CONF
   kdc_tcp_listen = 127.0.0.1:8888
 [realms]
   $realm = {
-    database_name = $state/principal
-    key_stash_file = $state/stash
-    acl_file = $state/kadm5.acl
+    database_name = $krb_state/principal
+    key_stash_file = $krb_state/stash
+    acl_file = $krb_state/kadm5.acl
   }
 CONF
-if [ ! -f "$state/principal" ]; then
+if [ ! -f "$krb_state/principal" ]; then
   kdb5_util create -s -r "$realm" -P stand-in-master-key >/dev/null 2>&1
   kadmin.local -r "$realm" -q "addprinc -pw user-password $(id -un)" >/dev/null 2>&1
   for host in $(printf "%s\n" localhost "$(hostname)" "$(hostname -f)" | sort -u); do
@@ -42,7 +42,7 @@ if [ ! -f "$state/principal" ]; then
     done
   done
 fi
-pkill -f "krb5kdc.*$state" 2>/dev/null 2>&1
-krb5kdc -P "$state/kdc.pid" -n > "$state/kdc.log" 2>&1 &
+pkill -f "krb5kdc.*$krb_state" || true
+krb5kdc -P "$krb_state/kdc.pid" -n > "$krb_state/kdc.log" 2>&1 &
 sleep 1
 echo user-password | kinit "$(id -un)" >/dev/null 2>&1
