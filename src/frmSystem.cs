@@ -3143,16 +3143,16 @@ namespace SyroRex
 					}
 					// txtProgram1 is matched as a case-sensitive substring of DisplayName, and an
 					// empty filter matches every entry.
-					if (Array.IndexOf(array, "DisplayName") > 0 && registryKey2.GetValue("DisplayName").ToString().Contains(txtProgram1))
+					if (Array.IndexOf(array, "DisplayName") != -1 && registryKey2.GetValue("DisplayName").ToString().Contains(txtProgram1))
 					{
 						bool flag = false;
 						string text2 = registryKey2.GetValue("DisplayName").ToString();
-						string text3 = (Array.IndexOf(array, "Publisher") <= 0) ? "" : registryKey2.GetValue("Publisher").ToString();
-						string text4 = (Array.IndexOf(array, "DisplayVersion") <= 0) ? "" : registryKey2.GetValue("DisplayVersion").ToString();
-						string text5 = (Array.IndexOf(array, "HelpLink") <= 0) ? " " : registryKey2.GetValue("HelpLink").ToString();
-						string text6 = (Array.IndexOf(array, "HelpTelephone") <= 0) ? "" : registryKey2.GetValue("HelpTelephone").ToString();
+						string text3 = (Array.IndexOf(array, "Publisher") == -1) ? "" : registryKey2.GetValue("Publisher").ToString();
+						string text4 = (Array.IndexOf(array, "DisplayVersion") == -1) ? "" : registryKey2.GetValue("DisplayVersion").ToString();
+						string text5 = (Array.IndexOf(array, "HelpLink") == -1) ? " " : registryKey2.GetValue("HelpLink").ToString();
+						string text6 = (Array.IndexOf(array, "HelpTelephone") == -1) ? "" : registryKey2.GetValue("HelpTelephone").ToString();
 						string text7;
-						if (Array.IndexOf(array, "InstallDate") > 0)
+						if (Array.IndexOf(array, "InstallDate") != -1)
 						{
 							text7 = registryKey2.GetValue("InstallDate").ToString();
 							try
@@ -3189,8 +3189,8 @@ namespace SyroRex
 						}
 						// EstimatedSize is divided by 1024 and shown with two decimals, so 204800
 						// becomes "200.00 MB".
-						string text8 = (Array.IndexOf(array, "EstimatedSize") <= 0) ? "" : (string.Format("{0:N2}", Conversions.ToDouble(registryKey2.GetValue("EstimatedSize")) / 1024.0) + " MB");
-						if (Array.IndexOf(array, "DisplayIcon") > 0)
+						string text8 = (Array.IndexOf(array, "EstimatedSize") == -1) ? "" : (string.Format("{0:N2}", Conversions.ToDouble(registryKey2.GetValue("EstimatedSize")) / 1024.0) + " MB");
+						if (Array.IndexOf(array, "DisplayIcon") != -1)
 						{
 							try
 							{
@@ -3329,7 +3329,7 @@ namespace SyroRex
 			// and sorted together.
 			if (!_Info.OSIs64Bit)
 			{
-				labelNumberPrograms.Text = checked(num - 1).ToString() + " Items";
+				labelNumberPrograms.Text = num.ToString() + " Items";
 			}
 			if (!_Info.OSIs64Bit)
 			{
@@ -3350,18 +3350,18 @@ namespace SyroRex
 						string text = subKeyNames[i];
 						Array.Clear(array, 0, array.Length);
 						registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + text, false);
-						if (registryKey2.ValueCount <= 0 || Array.IndexOf(array = registryKey2.GetValueNames(), "SystemComponent") != -1 || Array.IndexOf(array, "DisplayName") <= 0 || !registryKey2.GetValue("DisplayName").ToString().Contains(txtProgram2))
+						if (registryKey2.ValueCount <= 0 || Array.IndexOf(array = registryKey2.GetValueNames(), "SystemComponent") != -1 || Array.IndexOf(array, "DisplayName") == -1 || !registryKey2.GetValue("DisplayName").ToString().Contains(txtProgram2))
 						{
 							continue;
 						}
 						bool flag = false;
 						string text2 = registryKey2.GetValue("DisplayName").ToString();
-						string text3 = (Array.IndexOf(array, "Publisher") <= 0) ? "" : registryKey2.GetValue("Publisher").ToString();
-						string text4 = (Array.IndexOf(array, "DisplayVersion") <= 0) ? "" : registryKey2.GetValue("DisplayVersion").ToString();
-						string text5 = (Array.IndexOf(array, "HelpLink") <= 0) ? "" : registryKey2.GetValue("HelpLink").ToString();
-						string text6 = (Array.IndexOf(array, "HelpTelephone") <= 0) ? "" : registryKey2.GetValue("HelpTelephone").ToString();
+						string text3 = (Array.IndexOf(array, "Publisher") == -1) ? "" : registryKey2.GetValue("Publisher").ToString();
+						string text4 = (Array.IndexOf(array, "DisplayVersion") == -1) ? "" : registryKey2.GetValue("DisplayVersion").ToString();
+						string text5 = (Array.IndexOf(array, "HelpLink") == -1) ? "" : registryKey2.GetValue("HelpLink").ToString();
+						string text6 = (Array.IndexOf(array, "HelpTelephone") == -1) ? "" : registryKey2.GetValue("HelpTelephone").ToString();
 						string text7;
-						if (Array.IndexOf(array, "InstallDate") > 0)
+						if (Array.IndexOf(array, "InstallDate") != -1)
 						{
 							text7 = registryKey2.GetValue("InstallDate").ToString();
 							// This pass has no local catch. A date that fails to convert ends the
@@ -3383,8 +3383,8 @@ namespace SyroRex
 						{
 							text7 = "";
 						}
-						string text8 = (Array.IndexOf(array, "EstimatedSize") <= 0) ? "" : (string.Format("{0:N2}", Conversions.ToDouble(registryKey2.GetValue("EstimatedSize")) / 1024.0) + " MB");
-						if (Array.IndexOf(array, "DisplayIcon") > 0)
+						string text8 = (Array.IndexOf(array, "EstimatedSize") == -1) ? "" : (string.Format("{0:N2}", Conversions.ToDouble(registryKey2.GetValue("EstimatedSize")) / 1024.0) + " MB");
+						if (Array.IndexOf(array, "DisplayIcon") != -1)
 						{
 							string text9 = registryKey2.GetValue("DisplayIcon").ToString();
 							if (string.IsNullOrEmpty(text9))
@@ -3465,7 +3465,7 @@ namespace SyroRex
 						ListViewPrograms.Items[num].SubItems.Add(Conversions.ToString(num));
 						num = checked(num + 1);
 					}
-					labelNumberPrograms.Text = checked(num - 1).ToString() + " Items";
+					labelNumberPrograms.Text = num.ToString() + " Items";
 					ListViewPrograms.Sorting = SortOrder.Ascending;
 					ListViewPrograms.Sort();
 				}

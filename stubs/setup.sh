@@ -32,8 +32,11 @@ Command=exec /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 21 -w -d "$state/ftp"
 CONF
 grep -q "upload-server.example" /etc/hosts || echo "127.0.0.1 upload-server.example" >> /etc/hosts
 
-# What SQL Server setup writes, and the services started through the service stand-in.
+# What Windows and SQL Server setup write into the registry, and the services started through
+# the service stand-in.
 cat > "$state/services.cs" <<CS
+Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Uninstall");
+Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\\\Wow6432Node\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Uninstall");
 Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\\\Microsoft\\\\Microsoft SQL Server\\\\Instance Names\\\\SQL").SetValue("SQLEXPRESS", "MSSQL13.SQLEXPRESS");
 foreach (var name in new[] { "MSSQL\$SQLEXPRESS", "FTPServer" }) {
   var service = new System.ServiceProcess.ServiceController(name);

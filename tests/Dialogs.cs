@@ -53,3 +53,23 @@ namespace SyroRex.Tests
 		}
 	}
 }
+
+namespace SyroRex.Tests
+{
+	internal static class Members
+	{
+		/// <summary>A control or value that the form keeps private, by its name.</summary>
+		public static T Get<T>(object owner, string name)
+		{
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+			PropertyInfo property = owner.GetType().GetProperty(name, flags);
+			return (T)(property != null ? property.GetValue(owner) : owner.GetType().GetField(name, flags).GetValue(owner));
+		}
+
+		/// <summary>Runs one of the form's own handlers, as its control's event would.</summary>
+		public static void Invoke(object owner, string handler, params object[] arguments)
+		{
+			owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
+		}
+	}
+}

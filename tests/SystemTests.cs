@@ -1,0 +1,163 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace SyroRex.Tests
+{
+	public class SystemTests
+	{
+		private const string Uninstall = "Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall";
+
+		private static ListViewItem Row(ListView list, string text)
+		{
+			return list.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Text == text);
+		}
+
+		[Fact]
+		public void ShowsTheSystemDisksAndFrameworkOnLoad()
+		{
+			using (Dialogs dialogs = new Dialogs())
+			using (frmSystem form = new frmSystem())
+			{
+				form.Show();
+				Assert.Equal(Environment.MachineName.ToUpper(), form.txtComputerName.Text);
+				Assert.Equal(Environment.UserName.ToUpper() + " (Administrator)", form.txtLoginName.Text);
+				Assert.NotEqual("", form.txtDomain.Text);
+				Assert.NotEqual("", Members.Get<Label>(form, "LabelName").Text);
+				Assert.EndsWith(" MB", Members.Get<Label>(form, "LabelTotalPhysical").Text);
+				Assert.StartsWith("Microsoft .NET Framework 4", form.TextBoxFrameworkVersion.Text);
+				Assert.Equal(DriveInfo.GetDrives().Length, form.lvDriveInfo.Items.Count);
+				Assert.Contains(form.lvDriveInfo.Items.Cast<ListViewItem>(), row => row.SubItems[1].Text == "/");
+				Assert.Equal("", string.Join("|", dialogs.Messages));
+			}
+		}
+
+		[Fact]
+		public void ListsSortsAndEndsProcesses()
+		{
+			Process sleeper = Process.Start("sleep", "600");
+			using (frmSystem form = new frmSystem())
+			{
+				form.Show();
+				form.ReadProcess();
+				ListView processes = Members.Get<ListView>(form, "ListViewProcesses");
+				Members.Invoke(form, "ListViewProcesses_ColumnClick", processes, new ColumnClickEventArgs(1));
+				string[] ids = processes.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
+				Assert.Equal(ids.OrderBy(id => id, StringComparer.CurrentCulture).ToArray(), ids);
+
+				ListViewItem row = processes.Items.Cast<ListViewItem>().First(item => item.SubItems[1].Text == sleeper.Id.ToString());
+				Members.Invoke(form, "ListViewProcesses_ItemSelectionChanged", processes, new ListViewItemSelectionChangedEventArgs(row, row.Index, true));
+				form.MenuEndProcess.PerformClick();
+				Assert.True(sleeper.WaitForExit(5000));
+				Assert.DoesNotContain(processes.Items.Cast<ListViewItem>(), item => item.SubItems[1].Text == sleeper.Id.ToString());
+			}
+		}
+
+		[Fact]
+		public void StopsStartsAndRestartsAServiceOfTheFilter()
+		{
+			string folder = Environment.GetEnvironmentVariable("SERVICES_STUB_DIR");
+			File.WriteAllText(Path.Combine(folder, "MSSQL$TESTS.service"), "DisplayName=SQL Server (TESTS)\nCommand=exec sleep 600\n");
+			try
+			{
+				using (Dialogs dialogs = new Dialogs())
+				using (frmSystem form = new frmSystem())
+				{
+					form.Show();
+					ListView services = Members.Get<ListView>(form, "lvwServices");
+					Assert.NotNull(Row(services, "SQL Server (SQLEXPRESS)"));
+					Assert.Equal("Stopped", Row(services, "SQL Server (TESTS)").SubItems[2].Text);
+
+					Row(services, "SQL Server (TESTS)").Selected = true;
+					Members.Invoke(form, "lvwServices_Click", services, EventArgs.Empty);
+					Assert.True(form.cmdStart.Enabled);
+					Assert.False(form.cmdStop.Enabled);
+					form.cmdStart.PerformClick();
+					Assert.Equal("Running", Row(services, "SQL Server (TESTS)").SubItems[2].Text);
+
+					Row(services, "SQL Server (TESTS)").Selected = true;
+					Members.Invoke(form, "lvwServices_Click", services, EventArgs.Empty);
+					Assert.True(form.cmdStop.Enabled && form.cmdRestart.Enabled);
+					string pid = File.ReadAllText(Path.Combine(folder, "MSSQL$TESTS.pid"));
+					form.cmdRestart.PerformClick();
+					Assert.Equal("Running", Row(services, "SQL Server (TESTS)").SubItems[2].Text);
+					Assert.NotEqual(pid, File.ReadAllText(Path.Combine(folder, "MSSQL$TESTS.pid")));
+
+					Row(services, "SQL Server (TESTS)").Selected = true;
+					Members.Invoke(form, "lvwServices_Click", services, EventArgs.Empty);
+					form.cmdStop.PerformClick();
+					Assert.Equal("Stopped", Row(services, "SQL Server (TESTS)").SubItems[2].Text);
+
+					form.rbServicesDRAMEVIA.Checked = true;
+					Assert.Null(Row(services, "SQL Server (TESTS)"));
+					Assert.Empty(dialogs.Messages);
+				}
+			}
+			finally
+			{
+				System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("MSSQL$TESTS");
+				if (service.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+				{
+					service.Stop();
+				}
+				File.Delete(Path.Combine(folder, "MSSQL$TESTS.service"));
+			}
+		}
+
+		[Fact]
+		public void ListsTheUninstallEntriesOfTheFilterWithTheirDetails()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			using (RegistryKey entry = Registry.LocalMachine.CreateSubKey(Uninstall + "\\SyroRexTest1"))
+			{
+				entry.SetValue("DisplayName", "Microsoft SQL Server Test");
+				entry.SetValue("Publisher", "Microsoft Corporation");
+				entry.SetValue("DisplayVersion", "13.0.1601.5");
+				entry.SetValue("InstallDate", "20180731");
+				entry.SetValue("EstimatedSize", 204800);
+			}
+			Registry.LocalMachine.CreateSubKey(Uninstall + "\\SyroRexTest2").SetValue("DisplayName", "DRAMEVIA Test");
+			Registry.LocalMachine.CreateSubKey(Uninstall + "\\SyroRexTest3").SetValue("DisplayName", "Microsoft SQL Server Hidden");
+			Registry.LocalMachine.OpenSubKey(Uninstall + "\\SyroRexTest3", true).SetValue("SystemComponent", 1);
+			try
+			{
+				using (Dialogs dialogs = new Dialogs())
+				using (frmSystem form = new frmSystem())
+				{
+					form.Show();
+					ListView programs = Members.Get<ListView>(form, "ListViewPrograms");
+					form.rbSQLInstalled.Checked = true;
+					Assert.Equal(new[] { "Microsoft SQL Server Test" }, programs.Items.Cast<ListViewItem>().Select(item => item.Text).Where(text => text.Contains("Test") || text.Contains("Hidden")));
+					ListViewItem row = Row(programs, "Microsoft SQL Server Test");
+					Assert.Equal(new[] { "Microsoft Corporation", "13.0.1601.5", "July 31, 2018", "200.00 MB" }, new[] { row.SubItems[1].Text, row.SubItems[2].Text, row.SubItems[5].Text, row.SubItems[6].Text });
+					Assert.Equal(programs.Items.Count + " Items", Members.Get<Label>(form, "labelNumberPrograms").Text);
+
+					Members.Invoke(form, "ListViewPrograms_ItemSelectionChanged", programs, new ListViewItemSelectionChangedEventArgs(row, row.Index, true));
+					Assert.Equal("Microsoft SQL Server Test", Members.Get<Label>(form, "LabelDisplayName").Text);
+					Assert.Equal("July 31, 2018", Members.Get<Label>(form, "LabelInstallDate").Text);
+					Assert.Equal("200.00 MB", Members.Get<Label>(form, "LabelEstimatedSize").Text);
+
+					form.rbDRAMEVIAInstalled.Checked = true;
+					Assert.NotNull(Row(programs, "DRAMEVIA Test"));
+					Assert.Null(Row(programs, "Microsoft SQL Server Test"));
+					Assert.Empty(dialogs.Messages);
+				}
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+				foreach (string name in new[] { "SyroRexTest1", "SyroRexTest2", "SyroRexTest3" })
+				{
+					Registry.LocalMachine.DeleteSubKeyTree(Uninstall + "\\" + name, false);
+				}
+			}
+		}
+	}
+}
