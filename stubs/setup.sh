@@ -40,7 +40,11 @@ Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\\\Wow6432Node\\\\M
 Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\\\Microsoft\\\\Microsoft SQL Server\\\\Instance Names\\\\SQL").SetValue("SQLEXPRESS", "MSSQL13.SQLEXPRESS");
 foreach (var name in new[] { "MSSQL\$SQLEXPRESS", "FTPServer" }) {
   var service = new System.ServiceProcess.ServiceController(name);
-  if (service.Status != System.ServiceProcess.ServiceControllerStatus.Running) service.Start();
+  if (service.Status == System.ServiceProcess.ServiceControllerStatus.Running) {
+    service.Stop();
+    service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped);
+  }
+  service.Start();
 }
 CS
 dotnet build -v q -nologo "$top/stubs/ServiceProcess/ServiceProcess.csproj" -o "$state/stubs" >/dev/null

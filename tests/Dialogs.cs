@@ -73,3 +73,47 @@ namespace SyroRex.Tests
 		}
 	}
 }
+
+namespace SyroRex.Tests
+{
+	/// <summary>Makes test input on the SQL Server stand-in.</summary>
+	internal static class Server
+	{
+		public const string Instance = ".\\SQLEXPRESS";
+
+		public static string Connect(string database)
+		{
+			return "Data Source=" + Instance + ";Initial Catalog=" + database + ";Integrated Security=True";
+		}
+
+		public static object Run(string database, string sql)
+		{
+			using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(Connect(database)))
+			using (System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(sql, connection))
+			{
+				connection.Open();
+				return command.ExecuteScalar();
+			}
+		}
+
+		/// <summary>A new database of its own for one test, with a table T of one row.</summary>
+		public static string NewDatabase(string prefix)
+		{
+			string name = prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+			Run("master", "CREATE DATABASE [" + name + "]");
+			Run(name, "CREATE TABLE T (ID INT, Name NVARCHAR(50)); INSERT INTO T VALUES (1, N'một')");
+			return name;
+		}
+
+		/// <summary>Lets the message loop run until the condition holds or ten seconds pass.</summary>
+		public static void Pump(Func<bool> until)
+		{
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (!until() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+		}
+	}
+}

@@ -300,10 +300,7 @@ sealed class Session
         Switch(database);
     }
 
-    public void Reset()
-    {
-        if (!Database.Equals(loginDatabase, StringComparison.OrdinalIgnoreCase)) Switch(loginDatabase);
-    }
+    public void Reset() => Switch(loginDatabase);
 
     void Switch(string database)
     {

@@ -1,0 +1,100 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyroRex.Tests
+{
+	public class DatabaseTests
+	{
+		private static string NewFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "syrorex-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		[Fact]
+		public void ListsEachDatabaseWithItsFilesSizesDateAndCollation()
+		{
+			string name = Server.NewDatabase("List");
+			using (Dialogs dialogs = new Dialogs())
+			using (frmListData form = new frmListData())
+			{
+				form.strConnect = Server.Connect("master");
+				form.Show();
+				Server.Pump(() => form.grdListData.Items.Count > 0);
+				ListViewItem row = form.grdListData.Items.Cast<ListViewItem>().Single(item => item.Text == name);
+				Assert.Equal("ONLINE", row.SubItems[1].Text);
+				Assert.EndsWith("\\" + name + ".mdf", row.SubItems[2].Text);
+				Assert.EndsWith("\\" + name + "_log.ldf", row.SubItems[3].Text);
+				Assert.Equal("0", row.SubItems[4].Text);
+				Assert.Equal(DateTime.Today, DateTime.Parse(row.SubItems[6].Text).Date);
+				Assert.Equal("SQL_Latin1_General_CP1_CI_AS", row.SubItems[7].Text);
+				Assert.DoesNotContain(form.grdListData.Items.Cast<ListViewItem>(), item => item.Text == "master");
+				Assert.Empty(dialogs.Messages);
+			}
+		}
+
+		/// <summary>
+		/// Backs a database up through frmBackupDB, reads the file's header through
+		/// frmInfoFileBackup, and restores it through frmRestoreDB into another folder.
+		/// </summary>
+		[Fact]
+		public void BacksUpReadsTheFileInfoAndRestoresIntoAnotherFolder()
+		{
+			string name = Server.NewDatabase("Bak");
+			string folder = NewFolder();
+			string file;
+			using (Dialogs dialogs = new Dialogs())
+			using (frmBackupDB form = new frmBackupDB())
+			{
+				form.strConnect = Server.Connect("master");
+				form.Show();
+				form.btnBackup.PerformClick();
+				Assert.Equal(new[] { "Chưa nhập đủ các thông tin, cần kiểm tra lại!" }, dialogs.Messages);
+
+				Members.Invoke(form, "txtDatabase_DropDown", form.cboDatabase2, EventArgs.Empty);
+				form.cboDatabase2.SelectedIndex = -1;
+				form.cboDatabase2.SelectedValue = name;
+				Assert.Matches("^" + name + "_\\d{8}_\\d{4}[AP]M_byTools\\.mbk$", form.txtTenFileSaoLuu.Text);
+				form.txtBackupPath.Text = folder;
+				form.btnBackup.PerformClick();
+				Server.Pump(() => dialogs.Messages.Count == 2);
+				Assert.Equal("Đã sao lưu thành công!", dialogs.Messages[1]);
+				file = Path.Combine(folder, form.txtTenFileSaoLuu.Text);
+				Assert.True(File.Exists(file));
+			}
+
+			using (Dialogs dialogs = new Dialogs())
+			using (frmInfoFileBackup form = new frmInfoFileBackup())
+			{
+				form.strConnect = Server.Connect("master");
+				form.Show();
+				form.txtBackupFileInfo.Text = file;
+				form.btnViewInfoDB.PerformClick();
+				Assert.Equal("- Tên Máy chủ cũ:  " + Environment.MachineName.ToUpper() + "\\SQLEXPRESS\r\n- Tên Data cũ:  " + name + "\r\n- Phiên bản SQL:  SQL Server 2016\r\n- SQL build: 852", dialogs.Messages.Single());
+			}
+
+			Server.Run(name, "DELETE FROM T");
+			string restoreFolder = NewFolder();
+			using (Dialogs dialogs = new Dialogs())
+			using (frmRestoreDB form = new frmRestoreDB())
+			{
+				form.strConnect = Server.Connect("master");
+				form.Show();
+				form.txtBackupPath.Text = file;
+				form.txtRestorePath.Text = restoreFolder;
+				form.txtDatabaseName.Text = name;
+				form.btnRestore.PerformClick();
+				Assert.Empty(dialogs.Messages);
+			}
+			Assert.Equal(1L, Server.Run(name, "SELECT COUNT(*) FROM T"));
+			Assert.Equal(restoreFolder + "\\" + name + ".smd", Server.Run(name, "SELECT TOP 1 FILENAME FROM SYSFILES"));
+			Assert.True(File.Exists(Path.Combine(restoreFolder, name + ".smd")));
+			Assert.True(File.Exists(Path.Combine(restoreFolder, name + "Log.sld")));
+		}
+	}
+}
