@@ -310,6 +310,8 @@ sealed class Session
         db = new SqliteConnection("Data Source=" + found.DataFile + ";Pooling=False");
         db.Open();
         EnsureObjectTable(db);
+        Engine.Exec(db, "CREATE TEMP VIEW sys_objects AS SELECT object_id, name, type FROM main.__objects UNION ALL SELECT -rowid, name, 'U' FROM main.sqlite_master WHERE type = 'table' AND name <> '__objects'");
+        Engine.Exec(db, "CREATE TEMP VIEW sys_views AS SELECT object_id, name, type FROM main.__objects WHERE type = 'V'");
         db.CreateFunction("OBJECT_ID", (string? name) => ObjectId(name));
         Database = found.Name;
     }
@@ -469,9 +471,11 @@ sealed class Session
             {
                 var near = Regex.Match(e.Message, "near \"(.*?)\": syntax error");
                 if (near.Success) throw new SqlError(102, $"Incorrect syntax near '{near.Groups[1].Value}'.");
-                var missing = Regex.Match(e.Message, "no such table: (\\S+)");
+                var missing = Regex.Match(e.Message, "no such table: ([\\w.]+)");
                 if (missing.Success && kind.Equals("VIEW", StringComparison.OrdinalIgnoreCase))
                     throw new SqlError(208, $"Invalid object name '{missing.Groups[1].Value}'.");
+                if (e.Message.Contains("incomplete input"))
+                    throw new SqlError(102, $"Incorrect syntax near '{check.Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Last()}'.");
                 if (!Regex.IsMatch(e.Message, "no such (table|column)|unrecognized token: \"@"))
                     throw new SqlError(102, "Incorrect syntax: " + e.Message);
             }
@@ -543,7 +547,7 @@ sealed class Session
         }
         catch (SqliteException e)
         {
-            var missing = Regex.Match(e.Message, "no such table: (\\S+)");
+            var missing = Regex.Match(e.Message, "no such table: ([\\w.]+)");
             if (missing.Success) throw new SqlError(208, $"Invalid object name '{missing.Groups[1].Value}'.");
             var near = Regex.Match(e.Message, "near \"(.*?)\": syntax error");
             if (near.Success) throw new SqlError(102, $"Incorrect syntax near '{near.Groups[1].Value}'.");
