@@ -96,5 +96,48 @@ namespace SyroRex.Tests
 			Assert.True(File.Exists(Path.Combine(restoreFolder, name + ".smd")));
 			Assert.True(File.Exists(Path.Combine(restoreFolder, name + "Log.sld")));
 		}
+
+		[Fact]
+		public void RestoreTakesTheLogicalNamesFromTheNameGiven()
+		{
+			string name = Server.NewDatabase("Logical");
+			string file = Path.Combine(NewFolder(), name + ".mbk");
+			Assert.True(CommonFunction.BackupDataNew(file, Server.Connect("master"), name));
+			using (Dialogs dialogs = new Dialogs())
+			{
+				Assert.True(CommonFunction.RestoreDatabase(file, NewFolder(), Server.Connect("master"), name + "Copy"));
+				Assert.StartsWith("Logical file '" + name + "Copy' is not part of database '" + name + "Copy'.", dialogs.Messages.Single());
+			}
+		}
+
+		[Fact]
+		public void FileInfoWarnsOnAnEmptyNameAndOnAFileThatIsNoBackup()
+		{
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, "không phải file sao lưu");
+			using (Dialogs dialogs = new Dialogs())
+			using (frmInfoFileBackup form = new frmInfoFileBackup())
+			{
+				form.strConnect = Server.Connect("master");
+				form.Show();
+				form.btnViewInfoDB.PerformClick();
+				form.txtBackupFileInfo.Text = file;
+				form.btnViewInfoDB.PerformClick();
+				Assert.Equal("Chưa chọn file ! Chọn lại file để xem thông tin", dialogs.Messages[0]);
+				Assert.Contains("is incorrectly formed", dialogs.Messages[1]);
+				Assert.EndsWith("*** Không đọc được thông tin từ file Backup.\r\nCó thể:\r\n  - File Backup chạy trên phiên bản SQL cao hơn\r\n  - Hoặc file Backup bị lỗi\r\n  - Hoặc không phải dữ liệu SQL !", dialogs.Messages[1]);
+			}
+		}
+
+		[Fact]
+		public void HelpersAnswerFromTheDatabasesSysfiles()
+		{
+			string name = Server.NewDatabase("Files");
+			string connect = Server.Connect(name);
+			Assert.Equal(name, CommonFunction.GetNameDatabase(connect));
+			string path = (string)CommonFunction.GetPathPhisicalDatabase(ref connect);
+			Assert.EndsWith("\\", path);
+			Assert.Equal(path + name + ".mdf", Server.Run(name, "SELECT TOP 1 FILENAME FROM SYSFILES"));
+		}
 	}
 }
