@@ -384,6 +384,8 @@ sealed class Session
     Result Run(string statement)
     {
         var result = new Result();
+        statement = Regex.Replace(statement, @"^(\s*--[^\n]*(\n|$))+", "").Trim();
+        if (statement == "") return result;
         Match m;
         if ((m = Backup.Match(statement)).Success)
         {
@@ -551,6 +553,8 @@ sealed class Session
             if (missing.Success) throw new SqlError(208, $"Invalid object name '{missing.Groups[1].Value}'.");
             var near = Regex.Match(e.Message, "near \"(.*?)\": syntax error");
             if (near.Success) throw new SqlError(102, $"Incorrect syntax near '{near.Groups[1].Value}'.");
+            var column = Regex.Match(e.Message, "no such column: ([\\w.]+)|has no column named (\\w+)");
+            if (column.Success) throw new SqlError(207, $"Invalid column name '{column.Groups[1].Value}{column.Groups[2].Value}'.");
             throw new SqlError(50000, e.Message);
         }
         return result;
