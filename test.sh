@@ -3,4 +3,4 @@
 set -e
 cd "$(dirname "$0")"
 . stubs/setup.sh "$PWD/.state"
-dotnet test tests/SyroRex.Tests.csproj
+timeout 1800 dotnet test tests/SyroRex.Tests.csproj

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -13,11 +14,36 @@ namespace SyroRex.Tests
 		{
 			string name = Server.NewDatabase("Main");
 			List<string> seen = new List<string>();
+			DataSet queries = new DataSet();
+			DataTable table = queries.Tables.Add("Query");
+			foreach (string column in new[] { "ID", "QueryName", "HeaderName", "BodyName", "QueryKind" })
+			{
+				table.Columns.Add(column);
+			}
+			table.Rows.Add("spList", "spList", "CREATE PROCEDURE [dbo].[spList]", "AS SELECT 1", "1");
+			string msq = Path.Combine(Path.GetTempPath(), name + ".msq");
+			queries.WriteXml(msq, XmlWriteMode.WriteSchema);
 			using (Dialogs dialogs = new Dialogs(form =>
 			{
 				if (form is frmMain)
 				{
 					return false;
+				}
+				if (form is frmQueryList query)
+				{
+					seen.Add("frmQueryList " + query.ConnectionString + " " + Members.Get<DataTable>(query, "_oTableName").Columns.Contains("Log"));
+					form.Close();
+					return true;
+				}
+				if (!form.GetType().Name.StartsWith("frm"))
+				{
+					// The open dialog of the query import: the .msq file typed in, then Open.
+					foreach (Control control in RepairTests.Descendants(form).Where(control => control is ComboBox && control.Visible))
+					{
+						control.Text = msq;
+					}
+					RepairTests.Descendants(form).OfType<Button>().First(button => button.Text.Contains("Open")).PerformClick();
+					return true;
 				}
 				object instance = form.GetType().GetProperty("InstanceName")?.GetValue(form);
 				object connect = form.GetType().GetField("strConnect")?.GetValue(form);
@@ -32,7 +58,7 @@ namespace SyroRex.Tests
 				Members.Invoke(main, "cboDatabase_DropDown", main.cboDatabase, System.EventArgs.Empty);
 				Assert.Contains(name, ((DataTable)main.cboDatabase.DataSource).Rows.Cast<DataRow>().Select(row => row["name"]));
 				main.cboDatabase.Text = name;
-				foreach (Button button in new[] { main.btnListData, main.btnBackup, main.btnRestore, main.btnInfoFileBackup, main.btnCreateTask })
+				foreach (Button button in new[] { main.btnListData, main.btnBackup, main.btnRestore, main.btnInfoFileBackup, main.btnCreateTask, main.btnQueryList })
 				{
 					button.PerformClick();
 				}
@@ -43,7 +69,8 @@ namespace SyroRex.Tests
 					"frmBackupDB " + connect + " " + Server.Instance,
 					"frmRestoreDB " + connect + " " + Server.Instance,
 					"frmInfoFileBackup " + connect + " " + Server.Instance,
-					"frmCreateTaskBackup  " + Server.Instance
+					"frmCreateTaskBackup  " + Server.Instance,
+					"frmQueryList " + connect + " True"
 				}, seen);
 			}
 		}

@@ -101,7 +101,7 @@ namespace SyroRex.Tests
 			Assert.Equal("0=Key0=x", SystemData(error));
 		}
 
-		private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+		internal static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
 		{
 			foreach (Control child in parent.Controls)
 			{
