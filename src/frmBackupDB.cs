@@ -574,9 +574,9 @@ namespace SyroRex
                 SqlDataAdapter selectCommand = new SqlDataAdapter(Command.strGetDatabaseList, connectionString);
                 DataTable dataTable = new DataTable();
                 selectCommand.Fill(dataTable);
-                this.cboDatabase2.DataSource = dataTable;
                 this.cboDatabase2.DisplayMember = "name";
                 this.cboDatabase2.ValueMember = "name";
+                this.cboDatabase2.DataSource = dataTable;
             }
             catch (Exception exception)
             {
