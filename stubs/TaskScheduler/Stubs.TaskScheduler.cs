@@ -100,13 +100,10 @@ namespace Microsoft.Win32.TaskScheduler
 
 		public string Arguments { get; }
 
-		public string WorkingDirectory { get; }
-
 		public ExecAction(string path, string arguments, string workingDirectory)
 		{
 			Path = path;
 			Arguments = arguments;
-			WorkingDirectory = workingDirectory;
 		}
 	}
 }
