@@ -10,9 +10,9 @@ top=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 state=$(realpath -m "${1:-$top/.state}")
 mkdir -p "$state"
 
-packages="mono-complete xvfb krb5-kdc krb5-user python3-pyftpdlib"
+packages="mono-complete xvfb krb5-kdc krb5-admin-server krb5-user python3-pyftpdlib"
 if ! dpkg -s $packages >/dev/null 2>&1; then
-  apt-get update -qq && apt-get install -y -qq $packages >/dev/null
+  apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $packages >/dev/null
 fi
 
 dotnet build -v q -nologo "$top/stubs/SqlServer/SqlServer.csproj" -o "$state/sqlserver" >/dev/null
