@@ -285,6 +285,7 @@ sealed class Session
     static readonly Regex Use = new(@"^USE\s+" + string.Format(Name, "db") + @"$", RegexOptions.IgnoreCase);
     static readonly Regex CreateObject = new(@"^CREATE\s+(?<kind>PROCEDURE|PROC|FUNCTION|VIEW)\s+" + ObjectName, RegexOptions.IgnoreCase);
     static readonly Regex DropObject = new(@"^DROP\s+(?<kind>PROCEDURE|PROC|FUNCTION|VIEW)\s+" + ObjectName + "$", RegexOptions.IgnoreCase);
+    static readonly Regex StatementKeyword = new(@"^(SELECT|WITH|INSERT|UPDATE|DELETE|MERGE|TRUNCATE|SET|DECLARE|IF|ELSE|BEGIN|END|WHILE|BREAK|CONTINUE|RETURN|GOTO|WAITFOR|EXEC|EXECUTE|PRINT|RAISERROR|THROW|COMMIT|ROLLBACK|SAVE|CREATE|ALTER|DROP|OPEN|FETCH|CLOSE|DEALLOCATE|GRANT|DENY|REVOKE|DBCC|BACKUP|RESTORE|BULK|CHECKPOINT)$", RegexOptions.IgnoreCase);
     static readonly Regex CrossDatabase = new(@"(?:\[(?<db>[^\]]+)\]|(?<db>\w+))\.(?:\[dbo\]|dbo)\.", RegexOptions.IgnoreCase);
 
     readonly Engine engine;
@@ -450,8 +451,9 @@ sealed class Session
         _ => "P",
     };
 
-    /// <summary>Keeps a procedure, function or view in __objects, after SQLite has parsed the
-    /// statements of its body. A view must also name tables that exist; the others resolve
+    /// <summary>Keeps a procedure, function or view in __objects, after each statement of its
+    /// body has begun with a T-SQL statement keyword (or a label) and SQLite has parsed the
+    /// queries among them. A view must also name tables that exist; the others resolve
     /// names when they run, as on SQL Server.</summary>
     void CreateModule(Match m, string statement)
     {
@@ -464,6 +466,9 @@ sealed class Session
         foreach (string part in Split(text))
         {
             string check = Regex.Replace(part.Trim(), @"^RETURN\s*\(?(?=\s*SELECT)", "", RegexOptions.IgnoreCase).TrimEnd(')');
+            string first = Regex.Match(check, @"^\w+").Value;
+            if (first != "" && !StatementKeyword.IsMatch(first) && !check.StartsWith(first + ":"))
+                throw new SqlError(102, $"Incorrect syntax near '{first}'.");
             if (!Regex.IsMatch(check, @"^(SELECT|WITH|INSERT|UPDATE|DELETE)\b", RegexOptions.IgnoreCase)) continue;
             try
             {
