@@ -14,6 +14,22 @@ namespace SyroRex
 			InitializeComponent();
 		}
 
+		/// <summary>
+		/// Closes the form on WM_CLOSE as Windows does. Mono ignores WM_CLOSE on a modeless form
+		/// while another form shown with ShowDialog is the active window, as frmMain and the
+		/// tools it opens are.
+		/// </summary>
+		protected override void WndProc(ref Message m)
+		{
+			const int WM_CLOSE = 0x0010;
+			if (m.Msg == WM_CLOSE && ActiveForm != null && ActiveForm != this && ActiveForm.Modal)
+			{
+				Dispose();
+				return;
+			}
+			base.WndProc(ref m);
+		}
+
 		private void InitializeComponent()
 		{
 			this.lblWait = new System.Windows.Forms.Label();

@@ -3277,20 +3277,22 @@ namespace SyroRex
 						{
 							AddBlankIcon();
 						}
-						// Item index, image index and num move together. Each listed program adds
-						// exactly one image to both image lists, either an extracted icon or the
-						// blank one, so the image at position num belongs to this item.
-						ListViewPrograms.Items.Add(text2, num);
-						ListViewPrograms.Items[num].SubItems.Add(text3);
-						ListViewPrograms.Items[num].SubItems.Add(text4);
-						ListViewPrograms.Items[num].SubItems.Add(text5);
-						ListViewPrograms.Items[num].SubItems.Add(text6);
-						ListViewPrograms.Items[num].SubItems.Add(text7);
-						ListViewPrograms.Items[num].SubItems.Add(text8);
+						// Image index and num move together. Each listed program adds exactly one
+						// image to both image lists, either an extracted icon or the blank one, so
+						// the image at position num belongs to this item. The item itself is filled
+						// through the reference Add returns: once the list sorts, Add puts it at its
+						// sorted place, and Items[num] may be another row.
+						ListViewItem listViewItem = ListViewPrograms.Items.Add(text2, num);
+						listViewItem.SubItems.Add(text3);
+						listViewItem.SubItems.Add(text4);
+						listViewItem.SubItems.Add(text5);
+						listViewItem.SubItems.Add(text6);
+						listViewItem.SubItems.Add(text7);
+						listViewItem.SubItems.Add(text8);
 						// The image index is also stored as text in the last column. Sorting
 						// reorders the items but not the images, and the selection handler reads
 						// this value to find the large icon.
-						ListViewPrograms.Items[num].SubItems.Add(Conversions.ToString(num));
+						listViewItem.SubItems.Add(Conversions.ToString(num));
 						num = checked(num + 1);
 					}
 				}
@@ -3455,14 +3457,14 @@ namespace SyroRex
 						{
 							AddBlankIcon();
 						}
-						ListViewPrograms.Items.Add(text2, num);
-						ListViewPrograms.Items[num].SubItems.Add(text3);
-						ListViewPrograms.Items[num].SubItems.Add(text4);
-						ListViewPrograms.Items[num].SubItems.Add(text5);
-						ListViewPrograms.Items[num].SubItems.Add(text6);
-						ListViewPrograms.Items[num].SubItems.Add(text7);
-						ListViewPrograms.Items[num].SubItems.Add(text8);
-						ListViewPrograms.Items[num].SubItems.Add(Conversions.ToString(num));
+						ListViewItem listViewItem = ListViewPrograms.Items.Add(text2, num);
+						listViewItem.SubItems.Add(text3);
+						listViewItem.SubItems.Add(text4);
+						listViewItem.SubItems.Add(text5);
+						listViewItem.SubItems.Add(text6);
+						listViewItem.SubItems.Add(text7);
+						listViewItem.SubItems.Add(text8);
+						listViewItem.SubItems.Add(Conversions.ToString(num));
 						num = checked(num + 1);
 					}
 					labelNumberPrograms.Text = num.ToString() + " Items";

@@ -1,16 +1,17 @@
 #!/usr/bin/env bash
 # Lays out and starts the stand-ins that SyroRex needs off Windows (see the README):
-# Debian's packages (Mono, Xvfb, MIT Kerberos, pyftpdlib), the Kerberos realm (kerberos.sh),
-# the service definitions of the service stand-in, the SQL Server instance that SQL Server
-# setup would write into the registry, the FTP server behind upload-server.example, and an
-# Xvfb display. Source it from the checkout: . stubs/setup.sh <state folder>
+# Debian's packages (Mono, Xvfb, openbox, MIT Kerberos, pyftpdlib), the Kerberos realm
+# (kerberos.sh), the service definitions of the service stand-in, the SQL Server instance that
+# SQL Server setup would write into the registry, the FTP server behind upload-server.example,
+# and an Xvfb display with Debian's openbox as its window manager, as on a desktop. Source it
+# from the checkout: . stubs/setup.sh <state folder>
 # It exports DISPLAY, MONO_IOMAP, SERVICES_STUB_DIR, TASKSCHEDULER_STUB_DIR and the
 # Kerberos variables.
 top=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 state=$(realpath -m "${1:-$top/.state}")
 mkdir -p "$state"
 
-packages="mono-complete xvfb krb5-kdc krb5-admin-server krb5-user python3-pyftpdlib"
+packages="mono-complete xvfb openbox krb5-kdc krb5-admin-server krb5-user python3-pyftpdlib"
 if ! dpkg -s $packages >/dev/null 2>&1; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $packages >/dev/null
 fi
@@ -55,4 +56,5 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:91
   pgrep -f "Xvfb $DISPLAY" >/dev/null || (Xvfb $DISPLAY -screen 0 1280x1024x24 >/dev/null 2>&1 &)
   sleep 1
+  pgrep -x openbox >/dev/null || (openbox >/dev/null 2>&1 &)
 fi

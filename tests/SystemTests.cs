@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -13,6 +14,8 @@ namespace SyroRex.Tests
 	public class SystemTests
 	{
 		private const string Uninstall = "Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall";
+
+		private const string Uninstall32 = "Software\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall";
 
 		private static ListViewItem Row(ListView list, string text)
 		{
@@ -115,7 +118,9 @@ namespace SyroRex.Tests
 		{
 			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-			using (RegistryKey entry = Registry.LocalMachine.CreateSubKey(Uninstall + "\\SyroRexTest1"))
+			// The first pass reads the Wow6432Node key and the second the native one, so the
+			// DRAMEVIA entry is added last and sorts first.
+			using (RegistryKey entry = Registry.LocalMachine.CreateSubKey(Uninstall32 + "\\SyroRexTest1"))
 			{
 				entry.SetValue("DisplayName", "Microsoft SQL Server Test");
 				entry.SetValue("Publisher", "Microsoft Corporation");
@@ -123,7 +128,12 @@ namespace SyroRex.Tests
 				entry.SetValue("InstallDate", "20180731");
 				entry.SetValue("EstimatedSize", 204800);
 			}
-			Registry.LocalMachine.CreateSubKey(Uninstall + "\\SyroRexTest2").SetValue("DisplayName", "DRAMEVIA Test");
+			using (RegistryKey entry = Registry.LocalMachine.CreateSubKey(Uninstall + "\\SyroRexTest2"))
+			{
+				entry.SetValue("DisplayName", "DRAMEVIA Test");
+				entry.SetValue("Publisher", "DRAMEVIA");
+				entry.SetValue("DisplayVersion", "26.1");
+			}
 			Registry.LocalMachine.CreateSubKey(Uninstall + "\\SyroRexTest3").SetValue("DisplayName", "Microsoft SQL Server Hidden");
 			Registry.LocalMachine.OpenSubKey(Uninstall + "\\SyroRexTest3", true).SetValue("SystemComponent", 1);
 			try
@@ -133,31 +143,60 @@ namespace SyroRex.Tests
 				{
 					form.Show();
 					ListView programs = Members.Get<ListView>(form, "ListViewPrograms");
-					form.rbSQLInstalled.Checked = true;
-					Assert.Equal(new[] { "Microsoft SQL Server Test" }, programs.Items.Cast<ListViewItem>().Select(item => item.Text).Where(text => text.Contains("Test") || text.Contains("Hidden")));
+					form.rbAllPrograms.Checked = true;
+					Assert.Equal(new[] { "DRAMEVIA Test", "Microsoft SQL Server Test" }, programs.Items.Cast<ListViewItem>().Select(item => item.Text).Where(text => text.Contains("Test") || text.Contains("Hidden")));
 					ListViewItem row = Row(programs, "Microsoft SQL Server Test");
 					Assert.Equal(new[] { "Microsoft Corporation", "13.0.1601.5", "July 31, 2018", "200.00 MB" }, new[] { row.SubItems[1].Text, row.SubItems[2].Text, row.SubItems[5].Text, row.SubItems[6].Text });
+					row = Row(programs, "DRAMEVIA Test");
+					Assert.Equal(new[] { "DRAMEVIA", "26.1", "" }, new[] { row.SubItems[1].Text, row.SubItems[2].Text, row.SubItems[6].Text });
 					Assert.Equal(programs.Items.Count + " Items", Members.Get<Label>(form, "labelNumberPrograms").Text);
 
 					Members.Invoke(form, "ListViewPrograms_ItemSelectionChanged", programs, new ListViewItemSelectionChangedEventArgs(row, row.Index, true));
-					Assert.Equal("Microsoft SQL Server Test", Members.Get<Label>(form, "LabelDisplayName").Text);
-					Assert.Equal("July 31, 2018", Members.Get<Label>(form, "LabelInstallDate").Text);
-					Assert.Equal("200.00 MB", Members.Get<Label>(form, "LabelEstimatedSize").Text);
+					Assert.Equal("DRAMEVIA Test", Members.Get<Label>(form, "LabelDisplayName").Text);
+					Assert.Equal("26.1", Members.Get<Label>(form, "LabelDisplayVersion").Text);
 
-					form.rbDRAMEVIAInstalled.Checked = true;
-					Assert.NotNull(Row(programs, "DRAMEVIA Test"));
-					Assert.Null(Row(programs, "Microsoft SQL Server Test"));
+					form.rbSQLInstalled.Checked = true;
+					Assert.Equal("July 31, 2018", Row(programs, "Microsoft SQL Server Test").SubItems[5].Text);
+					Assert.Null(Row(programs, "DRAMEVIA Test"));
 					Assert.Empty(dialogs.Messages);
 				}
 			}
 			finally
 			{
 				Thread.CurrentThread.CurrentCulture = culture;
-				foreach (string name in new[] { "SyroRexTest1", "SyroRexTest2", "SyroRexTest3" })
+				Registry.LocalMachine.DeleteSubKeyTree(Uninstall32 + "\\SyroRexTest1", false);
+				foreach (string name in new[] { "SyroRexTest2", "SyroRexTest3" })
 				{
 					Registry.LocalMachine.DeleteSubKeyTree(Uninstall + "\\" + name, false);
 				}
 			}
+		}
+
+		[Fact]
+		public void ClosesTheWaitWindowWhenShownModallyAsFrmMainShowsIt()
+		{
+			List<int> open = new List<int>();
+			using (frmSystem form = new frmSystem())
+			{
+				bool shown = false;
+				form.Shown += delegate { shown = true; };
+				using (Dialogs dialogs = new Dialogs(window =>
+				{
+					if (window != form || !shown)
+					{
+						return false;
+					}
+					open.Add(Application.OpenForms.OfType<WaitForm>().Count());
+					form.rbAllPrograms.Checked = true;
+					open.Add(Application.OpenForms.OfType<WaitForm>().Count());
+					form.Close();
+					return true;
+				}))
+				{
+					form.ShowDialog();
+				}
+			}
+			Assert.Equal(new[] { 0, 0 }, open);
 		}
 	}
 }
