@@ -246,9 +246,7 @@ namespace SyroRex
                 // the given connection string holds.
                 string strCon = string.Format("Server={0};Database=master;Integrated Security=SSPI",
                    objCnn.DataSource);
-                ExecuteNonQuery(strCon, sSQL, arrParameters);
-
-                bStatus = true;
+                bStatus = ExecuteNonQuery(strCon, sSQL, arrParameters);
             }
             catch (Exception e)
             {
@@ -320,7 +318,7 @@ namespace SyroRex
         /// <param name="sqlConect">sql connect</param>
         public static Object ExecuteScalar(string sCommand, SqlConnection sqlConect)
         {
-            Object retObj = new Object();
+            Object retObj = null;
             try
             {
                 SqlCommand sqlCmd = null;
@@ -337,6 +335,7 @@ namespace SyroRex
             }
             catch (Exception e)
             {
+                sqlConect.Close();
                 MessageBox.Show(e.Message, "Thông báo",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }

@@ -603,8 +603,13 @@ namespace SyroRex
                 this.lblRunning.Visible = true;
                 this.picRunning.Visible = true;
                 // A BackgroundWorker that is still busy throws InvalidOperationException from
-                // RunWorkerAsync, and this button stays enabled while the backup runs.
-                this.bgBackup.RunWorkerAsync();
+                // RunWorkerAsync, so this button stays disabled while the backup runs.
+                this.btnBackup.Enabled = false;
+                // The database and the target are read here, on the UI thread: the database as
+                // typed or picked in the combo, and the folder, a backslash and the file name,
+                // for example "D:\Bak" + "\" + "KT_..._byTools.mbk".
+                this.strDatabase = this.cboDatabase2.Text.Trim();
+                this.bgBackup.RunWorkerAsync(this.txtBackupPath.Text.Trim() + @"\" + this.txtTenFileSaoLuu.Text.Trim());
             }
             else
             {
@@ -618,11 +623,14 @@ namespace SyroRex
             // Cancel or an empty selection leaves the current folder text unchanged.
             if ((dialog.ShowDialog() == DialogResult.OK) && (Operators.CompareString(dialog.SelectedPath, string.Empty, false) != 0))
             {
-                // Lowercase vowels with the breve, circumflex and horn marks, each with the tones
-                // listed. ToLower lets the uppercase forms match as well.
+                // The lowercase Vietnamese letters with a diacritic: every vowel with its marks and
+                // tones, and d with stroke. ToLower lets the uppercase forms match as well.
                 char[] anyOf = new char[] { 
                     'ă', 'ắ', 'ằ', 'ẳ', 'ặ', 'â', 'ấ', 'ầ', 'ẩ', 'ậ', 'ô', 'ố', 'ồ', 'ổ', 'ộ', 
-                    'ơ', 'ớ', 'ờ', 'ở', 'ợ', 'ư', 'ứ', 'ừ', 'ử', 'ự'
+                    'ơ', 'ớ', 'ờ', 'ở', 'ợ', 'ư', 'ứ', 'ừ', 'ử', 'ự',
+                    'á', 'à', 'ả', 'ã', 'ạ', 'ẵ', 'ẫ', 'đ', 'é', 'è', 'ẻ', 'ẽ', 'ẹ', 'ê', 'ế',
+                    'ề', 'ể', 'ễ', 'ệ', 'í', 'ì', 'ỉ', 'ĩ', 'ị', 'ó', 'ò', 'ỏ', 'õ', 'ọ', 'ỗ',
+                    'ỡ', 'ú', 'ù', 'ủ', 'ũ', 'ụ', 'ữ', 'ý', 'ỳ', 'ỷ', 'ỹ', 'ỵ'
                  };
                 if (dialog.SelectedPath.ToLower().IndexOfAny(anyOf) > 0)
                 {
@@ -638,20 +646,20 @@ namespace SyroRex
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread. The target is the folder, a backslash and the file name,
-        /// for example "D:\Bak" + "\" + "KT_..._byTools.mbk".
+        /// Runs on a thread-pool thread, with the target that the click handler passes. The result
+        /// tells the completion handler whether the backup succeeded.
         /// </summary>
         private void bgBackup_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
-                string text1 = this.txtBackupPath.Text.Trim() + @"\" + this.txtTenFileSaoLuu.Text.Trim();
-                CommonFunction.BackupDataNew(text1, this.strConnect, this.strDatabase);
+                string text1 = Conversions.ToString(e.Argument);
+                e.Result = CommonFunction.BackupDataNew(text1, this.strConnect, this.strDatabase);
             }
             catch (Exception exception)
             {
                 // Exceptions are shown here and not rethrown, so e.Error is always null by the
-                // time RunWorkerCompleted runs.
+                // time RunWorkerCompleted runs, and e.Result stays null.
                 ProjectData.SetProjectError(exception);
                 Exception exception2 = exception;
                 MessageBox.Show(exception2.Message);
@@ -661,13 +669,18 @@ namespace SyroRex
 
         /// <summary>
         /// Runs on the UI thread because the worker was started from a click handler. It hides the
-        /// busy indicator after both a successful and a failed backup.
+        /// busy indicator after both a successful and a failed backup, and reports success only
+        /// when the worker's result says so; a failure was already shown.
         /// </summary>
         private void bgBackup_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            CommonFunction.ShowInfomation("Đã sao lưu thành công!");
+            if (Conversions.ToBoolean(e.Result))
+            {
+                CommonFunction.ShowInfomation("Đã sao lưu thành công!");
+            }
             this.picRunning.Visible = false;
             this.lblRunning.Visible = false;
+            this.btnBackup.Enabled = true;
         }
 
         private void cboDatabase2_SelectedIndexChanged(object sender, EventArgs e)
@@ -675,9 +688,8 @@ namespace SyroRex
             // "hh" is a 12-hour clock and "tt" adds the AM/PM marker, so 14:30 gives "0230PM" and
             // 02:30 gives "0230AM".
             this.txtTenFileSaoLuu.Text = this.cboDatabase2.Text.Trim() + "_" + DateAndTime.Now.ToString("yyyyMMdd_hhmmtt") + "_byTools.mbk";
-            // This is the only place strDatabase is set from the form. A database name typed
-            // without choosing from the list leaves the previous value, which DoWork then passes
-            // on.
+            // The backup click sets strDatabase again from the combo text, so a name typed
+            // without choosing from the list is the one backed up.
             this.strDatabase = this.cboDatabase2.Text.Trim();
         }
     }

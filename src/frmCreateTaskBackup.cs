@@ -96,8 +96,9 @@ namespace SyroRex
 
         /// <summary>
         /// Overwrites the template fields with their formatted text, so it can run only once per
-        /// form instance. Steps always run in the order shrink, backup, rebuild. The log folder is
-        /// the backup path when backup is checked, otherwise the program folder.
+        /// form instance; the click handler calls it only when the task is then registered. Steps
+        /// always run in the order shrink, backup, rebuild. The log folder is the backup path when
+        /// backup is checked, otherwise the program folder.
         /// </summary>
         private void GetCommandLine(string strSelectDatabase)
         {
@@ -227,9 +228,6 @@ namespace SyroRex
                         Directory.CreateDirectory(strProgramFolder + "\\Log");
                     }
                     Directory.CreateDirectory(strProgramFolder + "\\Command");
-                    // Must follow the folder checks and come before the action check, which
-                    // decides whether the task is registered.
-                    GetCommandLine(strSelectDatabase);
                     if (!chkBackup.Checked && !chkShrinkDatabase.Checked && !chkRebuildIndex.Checked && !chkDeleteBackupFile.Checked)
                     {
                         CommonFunction.ShowExclamation("Bạn cần chọn 1 hành động Shirnk, Backup, RebuildIndex, Xóa file sao lưu.");
@@ -271,47 +269,56 @@ namespace SyroRex
                                 return;
                             }
                         }
-                        using (TaskService service = new TaskService())
+                        // Builds the commands only now that nothing can return early, so the
+                        // templates are still whole on a later click. With no SQL step chosen
+                        // strCommand stays empty and only the deletion task is registered.
+                        GetCommandLine(strSelectDatabase);
+                        if (Operators.CompareString(strCommand, string.Empty, false) != 0)
                         {
-                            TaskDefinition td = service.NewTask();
-                            td.RegistrationInfo.Author = "Trần Văn An - Technical Support - DRAMEVIA JSC";
-                            // Runs as SYSTEM, so the backup folder must be writable by that
-                            // account rather than by the user who fills in the form.
-                            td.Principal.UserId = "SYSTEM";
-                            td.RegistrationInfo.Description = strDescription;
-                            // Repeats every day from the chosen time. Only the time of day on the
-                            // picker is shown, and the date comes from the load default.
-                            DailyTrigger dailyTrigger = new DailyTrigger(1);
-                            dailyTrigger.StartBoundary = dteStartTime.Value;
-                            td.Triggers.Add(dailyTrigger);
-                            StreamWriter writer = new StreamWriter(strProgramFolder + "\\Command\\CreateFolder.bat");
-                            writer.WriteLine(string.Format(strCreateFolder, txtBackupPath.Text + "\\Log"));
-                            writer.Flush();
-                            writer.Close();
-                            // Actions run in order. The Log folder is recreated before sqlcmd
-                            // writes its -o file there, and compression runs only after sqlcmd
-                            // finishes.
-                            td.Actions.Add(new ExecAction(strProgramFolder + "\\Command\\CreateFolder.bat", null, null));
-                            td.Actions.Add(new ExecAction("sqlcmd.exe", strCommand, null));
-                            if (chkCompressFile.Checked)
+                            using (TaskService service = new TaskService())
                             {
-                                writer = new StreamWriter(strProgramFolder + "\\Command\\StepCompress.bat");
-                                writer.WriteLine(strCompressStep);
+                                TaskDefinition td = service.NewTask();
+                                td.RegistrationInfo.Author = "Trần Văn An - Technical Support - DRAMEVIA JSC";
+                                // Runs as SYSTEM, so the backup folder must be writable by that
+                                // account rather than by the user who fills in the form.
+                                td.Principal.UserId = "SYSTEM";
+                                td.RegistrationInfo.Description = strDescription;
+                                // Repeats every day from the chosen time. Only the time of day on the
+                                // picker is shown, and the date comes from the load default.
+                                DailyTrigger dailyTrigger = new DailyTrigger(1);
+                                dailyTrigger.StartBoundary = dteStartTime.Value;
+                                td.Triggers.Add(dailyTrigger);
+                                StreamWriter writer = new StreamWriter(strProgramFolder + "\\Command\\CreateFolder.bat");
+                                // The Log folder that sqlcmd's -o names: the backup path's when
+                                // backup is checked, otherwise the program folder's.
+                                writer.WriteLine(string.Format(strCreateFolder, (chkBackup.Checked ? txtBackupPath.Text : strProgramFolder) + "\\Log"));
                                 writer.Flush();
                                 writer.Close();
-                                writer = new StreamWriter(strProgramFolder + "\\Command\\DeleteFile.bat");
-                                writer.WriteLine(string.Format(strDeleteFile, txtBackupPath.Text));
-                                writer.Flush();
-                                writer.Close();
-                                writer = new StreamWriter(strProgramFolder + "\\Command\\CompressBackupFile.bat");
-                                // {1} and {3} are written unquoted, so this relies on the program
-                                // folder having no spaces.
-                                writer.WriteLine(string.Format(strCompressFile, txtBackupPath.Text, strProgramFolder + "\\Command\\StepCompress.bat", strExtensionCompress, strProgramFolder + "\\Command\\DeleteFile.bat"));
-                                writer.Flush();
-                                writer.Close();
-                                td.Actions.Add(new ExecAction(strProgramFolder + "\\Command\\CompressBackupFile.bat", null, null));
+                                // Actions run in order. The Log folder is recreated before sqlcmd
+                                // writes its -o file there, and compression runs only after sqlcmd
+                                // finishes.
+                                td.Actions.Add(new ExecAction(strProgramFolder + "\\Command\\CreateFolder.bat", null, null));
+                                td.Actions.Add(new ExecAction("sqlcmd.exe", strCommand, null));
+                                if (chkCompressFile.Checked)
+                                {
+                                    writer = new StreamWriter(strProgramFolder + "\\Command\\StepCompress.bat");
+                                    writer.WriteLine(strCompressStep);
+                                    writer.Flush();
+                                    writer.Close();
+                                    writer = new StreamWriter(strProgramFolder + "\\Command\\DeleteFile.bat");
+                                    writer.WriteLine(string.Format(strDeleteFile, txtBackupPath.Text));
+                                    writer.Flush();
+                                    writer.Close();
+                                    writer = new StreamWriter(strProgramFolder + "\\Command\\CompressBackupFile.bat");
+                                    // {1} and {3} are written unquoted, so this relies on the program
+                                    // folder having no spaces.
+                                    writer.WriteLine(string.Format(strCompressFile, txtBackupPath.Text, strProgramFolder + "\\Command\\StepCompress.bat", strExtensionCompress, strProgramFolder + "\\Command\\DeleteFile.bat"));
+                                    writer.Flush();
+                                    writer.Close();
+                                    td.Actions.Add(new ExecAction(strProgramFolder + "\\Command\\CompressBackupFile.bat", null, null));
+                                }
+                                service.RootFolder.RegisterTaskDefinition(strTitle, td);
                             }
-                            service.RootFolder.RegisterTaskDefinition(strTitle, td);
                         }
                         if (chkDeleteBackupFile.Checked)
                         {
@@ -411,11 +418,54 @@ namespace SyroRex
                     'ứ',
                     'ừ',
                     'ử',
-                    'ự'
+                    'ự',
+                    'á',
+                    'à',
+                    'ả',
+                    'ã',
+                    'ạ',
+                    'ẵ',
+                    'ẫ',
+                    'đ',
+                    'é',
+                    'è',
+                    'ẻ',
+                    'ẽ',
+                    'ẹ',
+                    'ê',
+                    'ế',
+                    'ề',
+                    'ể',
+                    'ễ',
+                    'ệ',
+                    'í',
+                    'ì',
+                    'ỉ',
+                    'ĩ',
+                    'ị',
+                    'ó',
+                    'ò',
+                    'ỏ',
+                    'õ',
+                    'ọ',
+                    'ỗ',
+                    'ỡ',
+                    'ú',
+                    'ù',
+                    'ủ',
+                    'ũ',
+                    'ụ',
+                    'ữ',
+                    'ý',
+                    'ỳ',
+                    'ỷ',
+                    'ỹ',
+                    'ỵ'
                 };
-                // The path ends up in batch files and in the sqlcmd argument, and only the listed
-                // lowercase letters are rejected. Index 0 is not tested, which is always a drive
-                // letter or a backslash in a folder-dialog path.
+                // The path ends up in batch files and in the sqlcmd argument, so every lowercase
+                // Vietnamese letter with a diacritic is rejected, and ToLower catches the capitals.
+                // Index 0 is not tested, which is always a drive letter or a backslash in a
+                // folder-dialog path.
                 if (fld.SelectedPath.ToLower().IndexOfAny(chkThuMuc) > 0)
                 {
                     CommonFunction.ShowExclamation("Thư mục sao lưu không được chứa chữ tiếng Việt có dấu.");

@@ -158,6 +158,7 @@ namespace SyroRex
                 }
                 catch (Exception ex)
                 {
+                    con.Dispose();
                     CommonFunction.ShowExclamation(ex.Message + "\r\n\r\n*** Không đọc được thông tin từ file Backup.\r\nCó thể:\r\n  - File Backup chạy trên phiên bản SQL cao hơn\r\n  - Hoặc file Backup bị lỗi\r\n  - Hoặc không phải dữ liệu SQL !");
                 }
             }

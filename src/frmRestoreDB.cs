@@ -515,7 +515,7 @@ namespace SyroRex
             // An OK with an empty selection is ignored, so the text box is not cleared.
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK && Operators.CompareString(folderBrowserDialog.SelectedPath, string.Empty, TextCompare: false) != 0)
             {
-                char[] anyOf = new char[25]
+                char[] anyOf = new char[]
                 {
                     'ă',
                     'ắ',
@@ -541,10 +541,53 @@ namespace SyroRex
                     'ứ',
                     'ừ',
                     'ử',
-                    'ự'
+                    'ự',
+                    'á',
+                    'à',
+                    'ả',
+                    'ã',
+                    'ạ',
+                    'ẵ',
+                    'ẫ',
+                    'đ',
+                    'é',
+                    'è',
+                    'ẻ',
+                    'ẽ',
+                    'ẹ',
+                    'ê',
+                    'ế',
+                    'ề',
+                    'ể',
+                    'ễ',
+                    'ệ',
+                    'í',
+                    'ì',
+                    'ỉ',
+                    'ĩ',
+                    'ị',
+                    'ó',
+                    'ò',
+                    'ỏ',
+                    'õ',
+                    'ọ',
+                    'ỗ',
+                    'ỡ',
+                    'ú',
+                    'ù',
+                    'ủ',
+                    'ũ',
+                    'ụ',
+                    'ữ',
+                    'ý',
+                    'ỳ',
+                    'ỷ',
+                    'ỹ',
+                    'ỵ'
                 };
-                // The path is lowercased first, so capital forms of these letters are refused as
-                // well; on a refused path the text box keeps its previous value.
+                // These are the lowercase Vietnamese letters with a diacritic, d with stroke among
+                // them. The path is lowercased first, so capital forms of these letters are refused
+                // as well; on a refused path the text box keeps its previous value.
                 if (folderBrowserDialog.SelectedPath.ToLower().IndexOfAny(anyOf) > 0)
                 {
                     CommonFunction.ShowExclamation("Thư mục sao lưu không được chứa chữ tiếng Việt có dấu.");

@@ -193,8 +193,9 @@ namespace SyroRex
         }
 
         /// <summary>
-        /// Runs on the UI thread once the worker ends. A non-null Error means the worker threw;
-        /// otherwise success is reported.
+        /// Runs on the UI thread once the worker ends. A non-null Error means the worker threw.
+        /// The worker sets Result only after the whole file is sent, so only then is success
+        /// reported; a failure it caught was already shown.
         /// </summary>
         private void bgUpload_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -204,7 +205,7 @@ namespace SyroRex
                 {
                     CommonFunction.ShowExclamation(e.Error.Message);
                 }
-                else
+                else if (e.Result != null)
                 {
                     CommonFunction.ShowInfomation("Upload thành công.");
                 }

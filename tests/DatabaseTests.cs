@@ -97,6 +97,37 @@ namespace SyroRex.Tests
 			Assert.True(File.Exists(Path.Combine(restoreFolder, name + "Log.sld")));
 		}
 
+		/// <summary>
+		/// A database name typed into the combo rather than picked, a second click while the
+		/// backup runs, and a folder the server cannot write to: only a backup that was written
+		/// is reported as done.
+		/// </summary>
+		[Fact]
+		public void BackupTakesTheTypedNameAndReportsOnlyAWrittenFile()
+		{
+			string name = Server.NewDatabase("Typed");
+			string folder = NewFolder();
+			using (Dialogs dialogs = new Dialogs())
+			using (frmBackupDB form = new frmBackupDB())
+			{
+				form.strConnect = Server.Connect("master");
+				form.Show();
+				form.cboDatabase2.Text = name;
+				form.txtTenFileSaoLuu.Text = name + ".mbk";
+				form.txtBackupPath.Text = Path.Combine(folder, "missing");
+				form.btnBackup.PerformClick();
+				form.btnBackup.PerformClick();
+				Server.Pump(() => !Members.Get<System.ComponentModel.BackgroundWorker>(form, "bgBackup").IsBusy);
+				Assert.StartsWith("Cannot open backup device", dialogs.Messages.Single());
+
+				form.txtBackupPath.Text = folder;
+				form.btnBackup.PerformClick();
+				Server.Pump(() => dialogs.Messages.Count > 1);
+				Assert.Equal("Đã sao lưu thành công!", dialogs.Messages[1]);
+			}
+			Assert.True(File.Exists(Path.Combine(folder, name + ".mbk")));
+		}
+
 		[Fact]
 		public void RestoreTakesTheLogicalNamesFromTheNameGiven()
 		{
@@ -105,7 +136,7 @@ namespace SyroRex.Tests
 			Assert.True(CommonFunction.BackupDataNew(file, Server.Connect("master"), name));
 			using (Dialogs dialogs = new Dialogs())
 			{
-				Assert.True(CommonFunction.RestoreDatabase(file, NewFolder(), Server.Connect("master"), name + "Copy"));
+				Assert.False(CommonFunction.RestoreDatabase(file, NewFolder(), Server.Connect("master"), name + "Copy"));
 				Assert.StartsWith("Logical file '" + name + "Copy' is not part of database '" + name + "Copy'.", dialogs.Messages.Single());
 			}
 		}
@@ -138,6 +169,11 @@ namespace SyroRex.Tests
 			string path = (string)CommonFunction.GetPathPhisicalDatabase(ref connect);
 			Assert.EndsWith("\\", path);
 			Assert.Equal(path + name + ".mdf", Server.Run(name, "SELECT TOP 1 FILENAME FROM SYSFILES"));
+			using (Dialogs dialogs = new Dialogs())
+			{
+				Assert.Equal("", CommonFunction.GetNameDatabase(Server.Connect("NoSuch" + name)));
+				Assert.Contains("NoSuch" + name, dialogs.Messages.Single());
+			}
 		}
 	}
 }

@@ -61,6 +61,54 @@ namespace SyroRex.Tests
 			Assert.Equal("@forfiles /s /p \"" + folder + "\" /M *.mbk /d -31  /c \"cmd /c if @isdir==FALSE del @file /q\"", File.ReadAllText(ProgramFolder + "/Command/DeleteBackupFile.bat").Trim());
 		}
 
+		/// <summary>
+		/// A click refused for want of an archiver, then shrink and rebuild with the deletion
+		/// task; then the deletion task alone, which has no SQL step to register.
+		/// </summary>
+		[Fact]
+		public void RegistersTheStepsOfTheLastClickAndNoTaskWithoutASqlStep()
+		{
+			string name = Server.NewDatabase("TaskD");
+			string folder = Path.Combine(Path.GetTempPath(), "backup-" + name);
+			Directory.CreateDirectory(folder);
+			string unnamed = Path.Combine(Environment.GetEnvironmentVariable("TASKSCHEDULER_STUB_DIR"), ".task");
+			File.Delete(unnamed);
+			File.Delete(Path.Combine(Environment.GetEnvironmentVariable("TASKSCHEDULER_STUB_DIR"), "Shirnk Database, Rebuild Index.task"));
+			using (Dialogs dialogs = new Dialogs())
+			{
+				using (frmCreateTaskBackup form = Open(name))
+				{
+					form.txtBackupPath.Text = folder;
+					form.chkCompressFile.Checked = true;
+					form.btnOK.PerformClick();
+					Assert.Equal("Bạn cần cài WinRar hoặc 7-Zip để thực hiện nén file.", dialogs.Messages.Last());
+					form.chkCompressFile.Checked = false;
+					form.chkBackup.Checked = false;
+					form.chkDeleteBackupFile.Checked = true;
+					form.btnOK.PerformClick();
+					Assert.Equal("Tạo task thành công!", dialogs.Messages.Last());
+				}
+				string task = Task("Shirnk Database, Rebuild Index");
+				Assert.Contains("DBCC SHRINKDATABASE", task);
+				Assert.DoesNotContain("BACKUP DATABASE", task);
+				string log = ProgramFolder.Replace('/', '\\') + "\\Log";
+				Assert.Contains("-o \"" + log + "\\Log.txt\"", task);
+				Assert.Equal("MD \"" + log + "\"", File.ReadAllText(ProgramFolder + "/Command/CreateFolder.bat").Trim());
+
+				using (frmCreateTaskBackup form = Open(name))
+				{
+					form.chkShrinkDatabase.Checked = false;
+					form.chkBackup.Checked = false;
+					form.chkRebuildIndex.Checked = false;
+					form.chkDeleteBackupFile.Checked = true;
+					form.txtBackupPath.Text = folder;
+					form.btnOK.PerformClick();
+					Assert.Equal("Tạo task thành công!", dialogs.Messages.Last());
+				}
+				Assert.False(File.Exists(unnamed));
+			}
+		}
+
 		[Fact]
 		public void WarnsWithoutADatabaseAnActionOrAnExistingFolder()
 		{

@@ -31,7 +31,7 @@ namespace SyroRex.Tests
 		}
 
 		[Fact]
-		public void ChecksTheFileNameThenTheFileThenTheEmail()
+		public void ChecksTheFileNameThenTheFileThenTheEmailAndShowsAFailedUpload()
 		{
 			using (Dialogs dialogs = new Dialogs())
 			using (frmUploadFile form = new frmUploadFile())
@@ -43,6 +43,14 @@ namespace SyroRex.Tests
 				form.txtFileName.Text = typeof(UploadTests).Assembly.Location;
 				form.btnUpload.PerformClick();
 				Assert.Equal(new[] { "Tên file không được để trống.", "File không tồn tại.", "Email không được để trống." }, dialogs.Messages);
+
+				// A server that refuses the connection.
+				typeof(frmUploadFile).GetField("strFTPServer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, "ftp://localhost:1");
+				form.txtEmail.Text = "kythuat@example.com";
+				form.btnUpload.PerformClick();
+				Server.Pump(() => dialogs.Messages.Count > 3 && !Members.Get<System.ComponentModel.BackgroundWorker>(form, "bgUpload").IsBusy);
+				Assert.Equal(4, dialogs.Messages.Count);
+				Assert.DoesNotContain("Upload thành công.", dialogs.Messages);
 			}
 		}
 	}
