@@ -25,6 +25,21 @@ namespace SyroRex.Tests
 			return form;
 		}
 
+		/// <summary>Picks the folder in Mono's folder dialog and presses OK.</summary>
+		private static bool ChooseFolder(Form window, string path)
+		{
+			const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			Control tree = RepairTests.Descendants(window).FirstOrDefault(control => control.GetType().Name == "FolderBrowserTreeView");
+			if (tree == null)
+			{
+				return false;
+			}
+			object dialog = tree.GetType().GetField("parentDialog", flags).GetValue(tree);
+			dialog.GetType().GetField("selectedPath", flags).SetValue(dialog, path);
+			RepairTests.Descendants(window).OfType<Button>().First(button => button.Text == "OK").PerformClick();
+			return true;
+		}
+
 		private static string Task(string name)
 		{
 			return File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("TASKSCHEDULER_STUB_DIR"), name + ".task"));
@@ -113,7 +128,7 @@ namespace SyroRex.Tests
 		public void WarnsWithoutADatabaseAnActionOrAnExistingFolder()
 		{
 			string name = Server.NewDatabase("TaskC");
-			using (Dialogs dialogs = new Dialogs())
+			using (Dialogs dialogs = new Dialogs(window => ChooseFolder(window, "/tmp/Dữ liệu đêm")))
 			{
 				using (frmCreateTaskBackup form = Open())
 				{
@@ -129,13 +144,16 @@ namespace SyroRex.Tests
 					form.btnOK.PerformClick();
 					form.txtBackupPath.Text = "/no/such/folder";
 					form.btnOK.PerformClick();
+					form.btnBrowse.PerformClick();
+					Assert.Equal("/no/such/folder", form.txtBackupPath.Text);
 				}
 				Assert.Equal(new[]
 				{
 					"Bạn chưa chọn dữ liệu.",
 					"Bạn cần chọn 1 hành động Shirnk, Backup, RebuildIndex, Xóa file sao lưu.",
 					"Bạn cần chọn thư mục lưu file sao lưu.",
-					"Thư mục chứa file sao lưu không tồn tại."
+					"Thư mục chứa file sao lưu không tồn tại.",
+					"Thư mục sao lưu không được chứa chữ tiếng Việt có dấu."
 				}, dialogs.Messages);
 			}
 		}
