@@ -2834,8 +2834,7 @@ namespace SyroRex
 								break;
 							}
 							listViewItem.SubItems.Add(str);
-							// Private memory goes through FormatBytes, which returns empty text
-							// for 1 GB and above.
+							// Private memory goes through FormatBytes, in KB from 1,024 bytes up.
 							listViewItem.SubItems.Add(FormatBytes((double)process.PrivateMemorySize64));
 							listViewItem.SubItems.Add(process.StartTime.ToShortTimeString());
 							listViewItem.SubItems.Add(process.StartInfo.ToString());
@@ -3037,28 +3036,38 @@ namespace SyroRex
 
 		/// <summary>
 		/// Column 1 holds the PID. The process is looked up on _Info.OSMachineName and killed, then
-		/// its row is removed.
+		/// its row is removed. A process that has exited or may not be ended keeps its row, and
+		/// the reason is shown.
 		/// </summary>
 		private void MenuEndProcess_Click(object sender, EventArgs e)
 		{
-			string text = ListViewProcesses.Items[_SelectedIndex].SubItems[1].Text;
-			System.Diagnostics.Process.GetProcessById(Conversions.ToInteger(text), _Info.OSMachineName).Kill();
-			ListViewProcesses.Items[_SelectedIndex].Remove();
+			try
+			{
+				string text = ListViewProcesses.Items[_SelectedIndex].SubItems[1].Text;
+				System.Diagnostics.Process.GetProcessById(Conversions.ToInteger(text), _Info.OSMachineName).Kill();
+				ListViewProcesses.Items[_SelectedIndex].Remove();
+			}
+			catch (Exception ex)
+			{
+				ProjectData.SetProjectError(ex);
+				Exception ex2 = ex;
+				MessageBox.Show(ex2.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				ProjectData.ClearProjectError();
+			}
 		}
 
 		/// <summary>
-		/// From 1,024 to 1,073,741,823 bytes the result is whole KB, so 5,242,880 gives "5,120 KB".
-		/// Exactly 0 gives "0 bytes". Everything else, 1 to 1,023 bytes and 1 GB or more, gives
-		/// empty text.
+		/// From 1,024 bytes up the result is whole KB, so 5,242,880 gives "5,120 KB". From 0 to
+		/// 1,023 it is bytes, so 512 gives "512 bytes". Only a negative count gives empty text.
 		/// </summary>
 		private static string FormatBytes(double bytes)
 		{
-			if (bytes >= 1024.0 & bytes <= 1073741823.0)
+			if (bytes >= 1024.0)
 			{
 				double num = bytes / 1024.0;
 				return string.Format("{0:N0}", num) + " KB";
 			}
-			if (bytes == 0.0 & bytes <= 1023.0)
+			if (bytes >= 0.0 & bytes <= 1023.0)
 			{
 				double num = bytes;
 				return string.Format("{0:N0}", bytes) + " bytes";
@@ -3104,6 +3113,7 @@ namespace SyroRex
 			{
 				ListViewPrograms.Items.Clear();
 				SmallImageList.Images.Clear();
+				LargeImageList.Images.Clear();
 				// On 64-bit Windows this first pass reads the Wow6432Node key, which holds the
 				// entries of 32-bit programs, and the native key is read in the second pass below.
 				// On 32-bit Windows only the native key is read, here.
@@ -3122,6 +3132,7 @@ namespace SyroRex
 				{
 					string text = subKeyNames[i];
 					Array.Clear(array, 0, array.Length);
+					registryKey2?.Close();
 					if (_Info.OSIs64Bit)
 					{
 						registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + text, false);
@@ -3201,7 +3212,7 @@ namespace SyroRex
 								}
 								else if (text9.Contains(","))
 								{
-									int num2 = Conversions.ToInteger(text9.Substring(checked(text9.IndexOf(",") + 1), 1));
+									int num2 = Conversions.ToInteger(text9.Substring(checked(text9.IndexOf(",") + 1)));
 									text9 = text9.Substring(0, text9.IndexOf(","));
 									Icon icon = _Native.GetIcon(text9, num2);
 									if (icon != null)
@@ -3351,6 +3362,7 @@ namespace SyroRex
 					{
 						string text = subKeyNames[i];
 						Array.Clear(array, 0, array.Length);
+						registryKey2?.Close();
 						registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + text, false);
 						if (registryKey2.ValueCount <= 0 || Array.IndexOf(array = registryKey2.GetValueNames(), "SystemComponent") != -1 || Array.IndexOf(array, "DisplayName") == -1 || !registryKey2.GetValue("DisplayName").ToString().Contains(txtProgram2))
 						{
@@ -3397,7 +3409,7 @@ namespace SyroRex
 							{
 								// In this pass a non-digit after the comma throws to the outer
 								// handlers and ends the pass.
-								int num2 = Conversions.ToInteger(text9.Substring(checked(text9.IndexOf(",") + 1), 1));
+								int num2 = Conversions.ToInteger(text9.Substring(checked(text9.IndexOf(",") + 1)));
 								text9 = text9.Substring(0, text9.IndexOf(","));
 								Icon icon = _Native.GetIcon(text9, num2);
 								if (icon != null)

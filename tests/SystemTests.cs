@@ -59,6 +59,21 @@ namespace SyroRex.Tests
 				form.MenuEndProcess.PerformClick();
 				Assert.True(sleeper.WaitForExit(5000));
 				Assert.DoesNotContain(processes.Items.Cast<ListViewItem>(), item => item.SubItems[1].Text == sleeper.Id.ToString());
+
+				// A process that exits before End Process is clicked keeps its row.
+				Process exited = Process.Start("sleep", "600");
+				form.ReadProcess();
+				row = processes.Items.Cast<ListViewItem>().First(item => item.SubItems[1].Text == exited.Id.ToString());
+				Members.Invoke(form, "ListViewProcesses_ItemSelectionChanged", processes, new ListViewItemSelectionChangedEventArgs(row, row.Index, true));
+				exited.Kill();
+				exited.WaitForExit();
+				using (Dialogs dialogs = new Dialogs())
+				{
+					form.MenuEndProcess.PerformClick();
+					Server.Pump(() => dialogs.Messages.Count > 0);
+					Assert.Single(dialogs.Messages);
+				}
+				Assert.Contains(row, processes.Items.Cast<ListViewItem>());
 			}
 		}
 
@@ -120,9 +135,11 @@ namespace SyroRex.Tests
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 			// The first pass reads the Wow6432Node key and the second the native one, so the
 			// DRAMEVIA entry is added last and sorts first.
+			string icon = typeof(SystemTests).Assembly.Location;
 			using (RegistryKey entry = Registry.LocalMachine.CreateSubKey(Uninstall32 + "\\SyroRexTest1"))
 			{
 				entry.SetValue("DisplayName", "Microsoft SQL Server Test");
+				entry.SetValue("DisplayIcon", icon + ",0");
 				entry.SetValue("Publisher", "Microsoft Corporation");
 				entry.SetValue("DisplayVersion", "13.0.1601.5");
 				entry.SetValue("InstallDate", "20180731");
@@ -133,7 +150,10 @@ namespace SyroRex.Tests
 				entry.SetValue("DisplayName", "DRAMEVIA Test");
 				entry.SetValue("Publisher", "DRAMEVIA");
 				entry.SetValue("DisplayVersion", "26.1");
+				entry.SetValue("DisplayIcon", icon + ",-101");
 			}
+			// Its one value name is at index 0.
+			Registry.LocalMachine.CreateSubKey(Uninstall32 + "\\SyroRexTest4").SetValue("DisplayName", "DRAMEVIA Name Only");
 			Registry.LocalMachine.CreateSubKey(Uninstall + "\\SyroRexTest3").SetValue("DisplayName", "Microsoft SQL Server Hidden");
 			Registry.LocalMachine.OpenSubKey(Uninstall + "\\SyroRexTest3", true).SetValue("SystemComponent", 1);
 			try
@@ -143,7 +163,9 @@ namespace SyroRex.Tests
 				{
 					form.Show();
 					ListView programs = Members.Get<ListView>(form, "ListViewPrograms");
+					form.rbDRAMEVIAInstalled.Checked = true;
 					form.rbAllPrograms.Checked = true;
+					Assert.NotNull(Row(programs, "DRAMEVIA Name Only"));
 					Assert.Equal(new[] { "DRAMEVIA Test", "Microsoft SQL Server Test" }, programs.Items.Cast<ListViewItem>().Select(item => item.Text).Where(text => text.Contains("Test") || text.Contains("Hidden")));
 					ListViewItem row = Row(programs, "Microsoft SQL Server Test");
 					Assert.Equal(new[] { "Microsoft Corporation", "13.0.1601.5", "July 31, 2018", "200.00 MB" }, new[] { row.SubItems[1].Text, row.SubItems[2].Text, row.SubItems[5].Text, row.SubItems[6].Text });
@@ -158,6 +180,11 @@ namespace SyroRex.Tests
 					form.rbSQLInstalled.Checked = true;
 					Assert.Equal("July 31, 2018", Row(programs, "Microsoft SQL Server Test").SubItems[5].Text);
 					Assert.Null(Row(programs, "DRAMEVIA Test"));
+					// Its icon, not the blank image that the DRAMEVIA filter put first before.
+					row = Row(programs, "Microsoft SQL Server Test");
+					Members.Invoke(form, "ListViewPrograms_ItemSelectionChanged", programs, new ListViewItemSelectionChangedEventArgs(row, row.Index, true));
+					System.Drawing.Bitmap picture = (System.Drawing.Bitmap)Members.Get<PictureBox>(form, "PictureBoxProgram").BackgroundImage;
+					Assert.Contains(Enumerable.Range(0, picture.Width * picture.Height), pixel => picture.GetPixel(pixel % picture.Width, pixel / picture.Width).A != 0);
 					Assert.Empty(dialogs.Messages);
 				}
 			}
@@ -165,6 +192,7 @@ namespace SyroRex.Tests
 			{
 				Thread.CurrentThread.CurrentCulture = culture;
 				Registry.LocalMachine.DeleteSubKeyTree(Uninstall32 + "\\SyroRexTest1", false);
+				Registry.LocalMachine.DeleteSubKeyTree(Uninstall32 + "\\SyroRexTest4", false);
 				foreach (string name in new[] { "SyroRexTest2", "SyroRexTest3" })
 				{
 					Registry.LocalMachine.DeleteSubKeyTree(Uninstall + "\\" + name, false);
