@@ -1216,8 +1216,10 @@ namespace SyroRex
 			bool result;
 			try
 			{
-				ServiceController serviceController = new ServiceController(strServicesName);
-				result = (serviceController.Status == ServiceControllerStatus.Running);
+				using (ServiceController serviceController = new ServiceController(strServicesName))
+				{
+					result = (serviceController.Status == ServiceControllerStatus.Running);
+				}
 			}
 			catch (Exception ex)
 			{
@@ -1234,7 +1236,7 @@ namespace SyroRex
 			{
 				this.cboServer.Items.Clear();
 				this.cboBlankDatabase.DataSource = null;
-				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Microsoft SQL Server\\Instance Names\\SQL", true);
+				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Microsoft SQL Server\\Instance Names\\SQL", false);
 				if (registryKey != null)
 				{
 					string[] valueNames = registryKey.GetValueNames();
@@ -1248,6 +1250,7 @@ namespace SyroRex
 						}
 						i++;
 					}
+					registryKey.Close();
 				}
 			}
 			catch (Exception ex)
@@ -1315,7 +1318,7 @@ namespace SyroRex
 				this.strServer = this.cboServer.Text;
 				this.LoadConnectionString(strDatabaseName);
 				FileInfo fileInfo = new FileInfo(Environment.CurrentDirectory + "\\Scripts\\" + strFileName + ".sql");
-				string cmdText = string.Format(fileInfo.OpenText().ReadToEnd(), strDatabaseName);
+				string cmdText = string.Format(File.ReadAllText(fileInfo.FullName), strDatabaseName);
 				fileInfo = null;
 				using (SqlConnection sqlConnection = new SqlConnection(this.strConnectionString))
 				{
@@ -1398,7 +1401,13 @@ namespace SyroRex
 		{
 			try
 			{
-				if (Operators.CompareString(this.lblBlankDB.Text, this.lblErrorDatabase.Text, false) != 0)
+				// The server and both databases must answer, and both version labels must have
+				// been read: a label is shown only when its lookup returned a version.
+				if (!this.ValidateData(false))
+				{
+					return;
+				}
+				if (!this.lblBlankDB.Visible || Operators.CompareString(this.lblBlankDB.Text, this.lblErrorDatabase.Text, false) != 0)
 				{
 					CommonFunction.ShowExclamation("Phiên bản dữ liệu mẫu và dữ liệu lỗi khác nhau. Vui lòng kiểm tra lại.");
 				}
@@ -1460,7 +1469,7 @@ namespace SyroRex
 				try
 				{
 					FileInfo fileInfo = new FileInfo(Environment.CurrentDirectory + "\\Scripts\\RepairDataAfterRunTool.sql");
-					string text = string.Format(fileInfo.OpenText().ReadToEnd(), this.strBlankDatabase, this.strErrorDatabase) + "\r\n";
+					string text = string.Format(File.ReadAllText(fileInfo.FullName), this.strBlankDatabase, this.strErrorDatabase) + "\r\n";
 					fileInfo = null;
 					using (SqlConnection sqlConnection = new SqlConnection(this.strConnectionString))
 					{
@@ -1474,7 +1483,7 @@ namespace SyroRex
 					if (this.lblErrorDatabase.Text.Contains("DRAMEVIA SME.NET 2015"))
 					{
 						fileInfo = new FileInfo(Environment.CurrentDirectory + "\\Scripts\\Recreate_SYSData_SME2015.sql");
-						text = (string.Format(fileInfo.OpenText().ReadToEnd(), this.strErrorDatabase, this.strBlankDatabase) + "\r\n");
+						text = (string.Format(File.ReadAllText(fileInfo.FullName), this.strErrorDatabase, this.strBlankDatabase) + "\r\n");
 						fileInfo = null;
 						using (SqlConnection sqlConnection2 = new SqlConnection(this.strConnectionString))
 						{
@@ -1486,6 +1495,8 @@ namespace SyroRex
 							}
 						}
 					}
+					// Tells the completion handler that the repair ran through.
+					e.Result = true;
 				}
 				catch (Exception ex)
 				{
@@ -1509,7 +1520,10 @@ namespace SyroRex
 				this.lblRepair.Visible = false;
 				this.picRepair.Visible = false;
 				this.btnRepair.Enabled = true;
-				CommonFunction.ShowInfomation("Sửa lỗi thành công");
+				if (Conversions.ToBoolean(e.Result))
+				{
+					CommonFunction.ShowInfomation("Sửa lỗi thành công");
+				}
 			}
 			catch (Exception ex)
 			{

@@ -101,6 +101,35 @@ namespace SyroRex.Tests
 			Assert.Equal("0=Key0=x", SystemData(error));
 		}
 
+		/// <summary>
+		/// A click before anything is chosen, then a repair that fails on the server: neither is
+		/// reported as a successful repair.
+		/// </summary>
+		[Fact]
+		public void RefusesARepairWithoutItsInputsAndReportsAFailedOne()
+		{
+			string blank = ProductDatabase("Blank", "DRAMEVIA SME.NET 2017 R1", "a");
+			string error = ProductDatabase("Error", "DRAMEVIA SME.NET 2017 R1");
+			Server.Run(error, "DROP TABLE SYSData");
+			using (Dialogs dialogs = new Dialogs())
+			{
+				using (frmRepairDBAdvance form = new frmRepairDBAdvance())
+				{
+					form.Show();
+					form.btnRepair.PerformClick();
+					Server.Pump(() => form.btnRepair.Enabled);
+				}
+				using (frmRepairDBAdvance form = Open(blank, error))
+				{
+					form.btnRepair.PerformClick();
+					Server.Pump(() => form.btnRepair.Enabled);
+				}
+				Assert.Equal(2, dialogs.Messages.Count);
+				Assert.Equal("Bạn cần nhập Server SQL", dialogs.Messages[0]);
+				Assert.Contains("SYSData", dialogs.Messages[1]);
+			}
+		}
+
 		internal static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
 		{
 			foreach (Control child in parent.Controls)
