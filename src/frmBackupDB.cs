@@ -60,11 +60,6 @@ namespace SyroRex
         private string m_InstanceName;
         public string strConnect;
         public string strDatabase;
-        /// <summary>
-        /// Holds only weak references, so registering a form here never keeps it alive after it is
-        /// closed.
-        /// </summary>
-        private static List<WeakReference> __ENCList = new List<WeakReference>();
 
         /// <summary>
         /// Every field gets its starting value before InitializeComponent, because that call
@@ -72,7 +67,6 @@ namespace SyroRex
         /// </summary>
         public frmBackupDB()
         {
-            __ENCAddToList(this);
             strBackupCmd = "print N''---------Backup database startting---------'' DECLARE @BackupPath VARCHAR(255) SET @BackupPath = N''{0}\\?_''+ CONVERT (NVARCHAR(10), GETDATE(),105)+''.mbk'' BACKUP DATABASE [?] TO  DISK = @BackupPath WITH NOFORMAT, NOINIT,  NAME = N''?-Full Database Backup'', SKIP, NOREWIND, NOUNLOAD, BUFFERCOUNT = 10, BLOCKSIZE = 65536, MAXTRANSFERSIZE=2097152,  STATS = 10 print N''---------Backup database completed---------'' ";
             strCommand = "-S {0} -Q \"sp_MSforeachdb @command1='print N''---------------------?---------------------''', @command2 = 'if N''?'' in ({1}) BEGIN {2} END'\" -o \"{3}\\Log\\Log.txt\"";
             strDescription = string.Empty;
@@ -89,44 +83,6 @@ namespace SyroRex
             strConnect = string.Empty;
             strDatabase = string.Empty;
             InitializeComponent();
-        }
-
-        /// <summary>
-        /// Removes dead entries only when the list is full, so the cost is paid just before the
-        /// list would grow. For example, with capacity 4, four entries and one dead, the list
-        /// shrinks to 3 and capacity 3, and the Add then grows it again.
-        /// </summary>
-        [DebuggerNonUserCode()]
-        private static void __ENCAddToList(object value)
-        {
-            List<WeakReference> refCopy = __ENCList;
-            // The list is static and shared by every instance, so the compaction and the Add must
-            // not interleave across threads.
-            lock (refCopy)
-            {
-                if (__ENCList.Count == __ENCList.Capacity)
-                {
-                    int index = 0;
-                    int num3 = __ENCList.Count - 1;
-                    for (int i = 0; i <= num3; i++)
-                    {
-                        WeakReference reference = __ENCList[i];
-                        if (reference.IsAlive)
-                        {
-                            if (i != index)
-                            {
-                                __ENCList[index] = __ENCList[i];
-                            }
-                            index++;
-                        }
-                    }
-                    // After the shift, every slot from index on holds a dead or already-moved
-                    // reference.
-                    __ENCList.RemoveRange(index, __ENCList.Count - index);
-                    __ENCList.Capacity = __ENCList.Count;
-                }
-                __ENCList.Add(new WeakReference(RuntimeHelpers.GetObjectValue(value)));
-            }
         }
 
         [DebuggerNonUserCode()]

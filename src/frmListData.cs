@@ -15,8 +15,6 @@ namespace SyroRex
 	{
 		private IContainer components;
 
-		private static List<WeakReference> __ENCList = new List<WeakReference>();
-
 		GroupBox _grbData;
 		
 		internal virtual GroupBox grbData
@@ -181,43 +179,10 @@ namespace SyroRex
 		{
 			// The list loads on Shown, so strConnect must be assigned before the form is shown.
 			Shown += new EventHandler(this.frmMain_Shown);
-			__ENCAddToList(this);
 			strConnect = string.Empty;
 			strServer = string.Empty;
 			strDatabase = string.Empty;
 			InitializeComponent();
-		}
-		
-		[DebuggerNonUserCode()]
-		static private void __ENCAddToList(object value)
-		{
-			var list = __ENCList;
-			// The list is compacted only when it is full: live references move to the front, dead
-			// ones are removed, and capacity is trimmed to the count before the new entry is
-			// added.
-			lock (list)
-			{
-				if (__ENCList.Count == __ENCList.Capacity)
-				{
-					int num = 0;
-					int num2 = checked(__ENCList.Count - 1);
-					for (int i = 0; i <= num2; i++)
-					{
-						WeakReference weakReference = __ENCList[i];
-						if (weakReference.IsAlive)
-						{
-							if (i != num)
-							{
-								__ENCList[num] = __ENCList[i];
-							}
-							num = checked(num + 1);
-						}
-					}
-					__ENCList.RemoveRange(num, checked(__ENCList.Count - num));
-					__ENCList.Capacity = __ENCList.Count;
-				}
-				__ENCList.Add(new WeakReference(RuntimeHelpers.GetObjectValue(value)));
-			}
 		}
 		
 		[DebuggerNonUserCode()]

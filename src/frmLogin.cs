@@ -19,8 +19,6 @@ namespace SyroRex
 	{
 		private IContainer components;
 
-		private static List<WeakReference> __ENCList = new List<WeakReference>();
-
 		Label _Label1;
 		
 		internal virtual Label Label1
@@ -119,32 +117,7 @@ namespace SyroRex
 		public frmLogin() : base()
 		{
 			Load += new EventHandler(this.frmLogin_Load);
-			__ENCAddToList(this);
 			InitializeComponent();
-		}
-
-		[System.Diagnostics.DebuggerNonUserCode()]
-		static private void __ENCAddToList(object value)
-		{
-			var list = __ENCList;
-			lock (list) {
-				if (__ENCList.Count == __ENCList.Capacity) {
-					int num = 0;
-					int num2 = __ENCList.Count - 1;
-					for (int i = 0; i <= num2; i++) {
-						WeakReference weakReference = __ENCList[i];
-						if (weakReference.IsAlive) {
-							if (i != num) {
-								__ENCList[num] = __ENCList[i];
-							}
-							num = checked(num + 1);
-						}
-					}
-					__ENCList.RemoveRange(num, __ENCList.Count - num);
-					__ENCList.Capacity = __ENCList.Count;
-				}
-				__ENCList.Add(new WeakReference(RuntimeHelpers.GetObjectValue(value)));
-			}
 		}
 
 		[System.Diagnostics.DebuggerNonUserCode()]
