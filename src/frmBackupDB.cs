@@ -534,14 +534,10 @@ namespace SyroRex
                 this.cboDatabase2.ValueMember = "name";
                 this.cboDatabase2.DataSource = dataTable;
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                // SetProjectError and ClearProjectError keep the Visual Basic Err state in step
-                // with the caught exception. On failure the list stays unbound and empty.
-                ProjectData.SetProjectError(exception);
-                Exception exception2 = exception;
-                CommonFunction.ShowExclamation(exception2.Message);
-                ProjectData.ClearProjectError();
+                // On failure the list stays unbound and empty.
+                CommonFunction.ShowExclamation(ex.Message);
             }
         }
 
@@ -612,14 +608,11 @@ namespace SyroRex
                 string text1 = Conversions.ToString(e.Argument);
                 e.Result = CommonFunction.BackupDataNew(text1, this.strConnect, this.strDatabase);
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
                 // Exceptions are shown here and not rethrown, so e.Error is always null by the
                 // time RunWorkerCompleted runs, and e.Result stays null.
-                ProjectData.SetProjectError(exception);
-                Exception exception2 = exception;
-                MessageBox.Show(exception2.Message);
-                ProjectData.ClearProjectError();
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -350,9 +350,7 @@ namespace SyroRex
             catch (Exception ex)
             {
                 // Folders and batch files already written stay on disk when a later step throws.
-                ProjectData.SetProjectError(ex);
                 CommonFunction.ShowExclamation(ex.Message);
-                ProjectData.ClearProjectError();
             }
         }
 

@@ -1123,13 +1123,11 @@ namespace SyroRex
 				{
 					sqlConnection.Open();
 				}
-				catch (Exception ex)
+				catch (Exception)
 				{
-					ProjectData.SetProjectError(ex);
 					CommonFunction.ShowExclamation("Tên server không đúng.");
 					this.cboServer.Focus();
 					result = false;
-					ProjectData.ClearProjectError();
 					return result;
 				}
 				finally
@@ -1144,13 +1142,11 @@ namespace SyroRex
 					{
 						sqlConnection.Open();
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						ProjectData.SetProjectError(ex);
 						CommonFunction.ShowExclamation("Tên dữ liệu mẫu không đúng.");
 						this.cboServer.Focus();
 						result = false;
-						ProjectData.ClearProjectError();
 						return result;
 					}
 					finally
@@ -1163,13 +1159,11 @@ namespace SyroRex
 					{
 						sqlConnection.Open();
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						ProjectData.SetProjectError(ex);
 						CommonFunction.ShowExclamation("Tên dữ liệu lỗi không đúng.");
 						this.cboServer.Focus();
 						result = false;
-						ProjectData.ClearProjectError();
 						return result;
 					}
 					finally
@@ -1205,9 +1199,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -1221,11 +1213,9 @@ namespace SyroRex
 					result = (serviceController.Status == ServiceControllerStatus.Running);
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				ProjectData.SetProjectError(ex);
 				result = false;
-				ProjectData.ClearProjectError();
 			}
 			return result;
 		}
@@ -1255,9 +1245,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -1284,9 +1272,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -1303,9 +1289,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -1338,11 +1322,9 @@ namespace SyroRex
 				}
 				result = text;
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				ProjectData.SetProjectError(ex);
 				result = string.Empty;
-				ProjectData.ClearProjectError();
 			}
 			return result;
 		}
@@ -1361,9 +1343,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -1386,9 +1366,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -1421,9 +1399,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -1456,9 +1432,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -1500,16 +1474,12 @@ namespace SyroRex
 				}
 				catch (Exception ex)
 				{
-					ProjectData.SetProjectError(ex);
 					CommonFunction.ShowExclamation(ex.Message);
-					ProjectData.ClearProjectError();
 				}
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -1527,9 +1497,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				CommonFunction.ShowExclamation(ex.Message);
-				ProjectData.ClearProjectError();
 			}
 		}
 	}

@@ -620,13 +620,8 @@ namespace SyroRex
             }
             catch (Exception ex)
             {
-                // Keeps the Visual Basic Err state in step with the caught exception and clears it
-                // again after the message. The dialog stays open so the user can correct the
-                // input.
-                ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                MessageBox.Show(ex2.Message, "Thông báo.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                ProjectData.ClearProjectError();
+                // The dialog stays open so the user can correct the input.
+                MessageBox.Show(ex.Message, "Thông báo.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
     }

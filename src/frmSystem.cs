@@ -2839,19 +2839,13 @@ namespace SyroRex
 							listViewItem.SubItems.Add(process.StartTime.ToShortTimeString());
 							listViewItem.SubItems.Add(process.StartInfo.ToString());
 						}
-						catch (Exception ex)
+						catch (Exception)
 						{
-							ProjectData.SetProjectError(ex);
-							Exception ex2 = ex;
-							ProjectData.ClearProjectError();
 						}
 					}
 				}
-				catch (Exception ex3)
+				catch (Exception)
 				{
-					ProjectData.SetProjectError(ex3);
-					Exception ex4 = ex3;
-					ProjectData.ClearProjectError();
 				}
 				// Counts every process returned, including any that threw. With "#,#", 1234 shows
 				// as "1,234".
@@ -2859,12 +2853,9 @@ namespace SyroRex
 				ListViewProcesses.Sorting = SortOrder.Ascending;
 				ListViewProcesses.Sort();
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex5);
-				Exception ex6 = ex5;
-				MessageBox.Show("An error has occurred in the Processes panel.\r\nThe system returned the following information:\r\nSource : " + ex6.Source + "\r\nDescription: " + ex6.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				ProjectData.ClearProjectError();
+				MessageBox.Show("An error has occurred in the Processes panel.\r\nThe system returned the following information:\r\nSource : " + ex.Source + "\r\nDescription: " + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -2979,10 +2970,7 @@ namespace SyroRex
 				}
 				catch (Exception ex)
 				{
-					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					MessageBox.Show(ex2.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					ProjectData.ClearProjectError();
+					MessageBox.Show(ex.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 				ReadSvcs();
 				TextBoxFrameworkVersion.Text = "Microsoft .NET Framework " + _Info.NetFrameworkVersion;
@@ -3049,10 +3037,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				MessageBox.Show(ex2.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				ProjectData.ClearProjectError();
+				MessageBox.Show(ex.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
 
@@ -3088,10 +3073,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				MessageBox.Show(ex2.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				ProjectData.ClearProjectError();
+				MessageBox.Show(ex.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
 
@@ -3184,14 +3166,11 @@ namespace SyroRex
 									text7 = text7.Remove(0, checked(text7.IndexOf(",") + 2));
 								}
 							}
-							catch (Exception ex)
+							catch (Exception)
 							{
 								// A malformed date blanks only the date column; the program is
 								// still listed.
-								ProjectData.SetProjectError(ex);
-								Exception ex2 = ex;
 								text7 = "";
-								ProjectData.ClearProjectError();
 							}
 						}
 						else
@@ -3231,12 +3210,9 @@ namespace SyroRex
 									}
 								}
 							}
-							catch (Exception ex3)
+							catch (Exception)
 							{
-								ProjectData.SetProjectError(ex3);
-								Exception ex4 = ex3;
 								flag = false;
-								ProjectData.ClearProjectError();
 							}
 						}
 						// Fallback icon search, which stops at the first hit: Program
@@ -3308,24 +3284,15 @@ namespace SyroRex
 					}
 				}
 			}
-			catch (NullReferenceException ex5)
+			catch (NullReferenceException)
 			{
-				ProjectData.SetProjectError(ex5);
-				NullReferenceException ex6 = ex5;
-				ProjectData.ClearProjectError();
 			}
-			catch (FormatException ex7)
+			catch (FormatException)
 			{
-				ProjectData.SetProjectError(ex7);
-				FormatException ex8 = ex7;
-				ProjectData.ClearProjectError();
 			}
-			catch (Exception ex9)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex9);
-				Exception ex10 = ex9;
-				MessageBox.Show("An error has occurred in the Installed Programs panel.\r\nThe system returned the following information:\r\nSource : " + ex10.Source + "\r\nDescription: " + ex10.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				ProjectData.ClearProjectError();
+				MessageBox.Show("An error has occurred in the Installed Programs panel.\r\nThe system returned the following information:\r\nSource : " + ex.Source + "\r\nDescription: " + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			finally
 			{
@@ -3484,26 +3451,17 @@ namespace SyroRex
 					ListViewPrograms.Sort();
 				}
 			}
-			catch (NullReferenceException ex11)
+			catch (NullReferenceException ex)
 			{
-				ProjectData.SetProjectError(ex11);
-				NullReferenceException ex12 = ex11;
-				Interaction.MsgBox(ex12.Message);
-				ProjectData.ClearProjectError();
+				Interaction.MsgBox(ex.Message);
 			}
-			catch (FormatException ex13)
+			catch (FormatException ex)
 			{
-				ProjectData.SetProjectError(ex13);
-				FormatException ex14 = ex13;
-				Interaction.MsgBox(ex14.Message);
-				ProjectData.ClearProjectError();
+				Interaction.MsgBox(ex.Message);
 			}
-			catch (Exception ex15)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex15);
-				Exception ex16 = ex15;
-				MessageBox.Show("An error has occurred in the Installed Programs panel.\r\nThe system returned the following information:\r\nSource : " + ex16.Source + "\r\nDescription: " + ex16.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				ProjectData.ClearProjectError();
+				MessageBox.Show("An error has occurred in the Installed Programs panel.\r\nThe system returned the following information:\r\nSource : " + ex.Source + "\r\nDescription: " + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			finally
 			{
@@ -3615,10 +3573,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				MessageBox.Show("An error has occurred in the Installed Programs ListView.\r\nThe system returned the following information:\r\nSource : " + ex2.Source + "\r\nDescription: " + ex2.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				ProjectData.ClearProjectError();
+				MessageBox.Show("An error has occurred in the Installed Programs ListView.\r\nThe system returned the following information:\r\nSource : " + ex.Source + "\r\nDescription: " + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -3697,12 +3652,9 @@ namespace SyroRex
 				};
 				System.Diagnostics.Process.Start(startInfo);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				MessageBox.Show("Unable to open website.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				ProjectData.ClearProjectError();
 			}
 		}
 
@@ -3734,10 +3686,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				MessageBox.Show("Không tìm thấy Services theo bộ lọc.  Hãy chọn lại hoặc khởi động lại máy tính", "Thông báo: " + ex2.Source);
-				ProjectData.ClearProjectError();
+				MessageBox.Show("Không tìm thấy Services theo bộ lọc.  Hãy chọn lại hoặc khởi động lại máy tính", "Thông báo: " + ex.Source);
 			}
 			// The reload drops the selection, so Start and Stop stay disabled until a row is
 			// clicked again.
@@ -3813,10 +3762,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				MessageBox.Show("Không thể Stop Services.  Thử bấm Refresh All và kiểm tra lại", "Thông báo: " + ex2.Source);
-				ProjectData.ClearProjectError();
+				MessageBox.Show("Không thể Stop Services.  Thử bấm Refresh All và kiểm tra lại", "Thông báo: " + ex.Source);
 			}
 			finally
 			{
@@ -3846,10 +3792,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				MessageBox.Show("Không thể Start Services.  Thử bấm Refresh All và kiểm tra lại", "Thông báo: " + ex2.Source);
-				ProjectData.ClearProjectError();
+				MessageBox.Show("Không thể Start Services.  Thử bấm Refresh All và kiểm tra lại", "Thông báo: " + ex.Source);
 			}
 			finally
 			{
@@ -3888,10 +3831,7 @@ namespace SyroRex
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				MessageBox.Show("Không thể Restart Services.  Thử bấm Refresh All và kiểm tra lại", "Thông báo: " + ex2.Source);
-				ProjectData.ClearProjectError();
+				MessageBox.Show("Không thể Restart Services.  Thử bấm Refresh All và kiểm tra lại", "Thông báo: " + ex.Source);
 			}
 			finally
 			{
