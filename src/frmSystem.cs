@@ -353,7 +353,7 @@ namespace SyroRex
 		private const string _UninstallKey32Bit = "Software\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall";
 
 		/// <summary>
-		/// Same limit as the 255-character path check in SearchFolder.
+		/// The longest path that SearchFolder takes an icon from.
 		/// </summary>
 		private const int _MaxPath = 255;
 
@@ -365,8 +365,8 @@ namespace SyroRex
 		/// </summary>
 		public frmSystem()
 		{
-			base.Click += frmMain_Click;
-			base.Resize += frmMain_Resize;
+			base.Click += frmSystem_Click;
+			base.Resize += frmSystem_Resize;
 			base.Load += Processes_Load;
 			ResourceManager = new System.Resources.ResourceManager("SyroRex.Resources", typeof(frmSystem).Assembly);
 			_Info = new InformationClass();
@@ -1734,7 +1734,7 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = rbSQLInstalled_CheckedChanged_1;
+				EventHandler value2 = rbSQLInstalled_CheckedChanged;
 				if (_rbSQLInstalled != null)
 				{
 					_rbSQLInstalled.CheckedChanged -= value2;
@@ -1778,7 +1778,7 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = rbDotnetInstalled_CheckedChanged_1;
+				EventHandler value2 = rbDotnetInstalled_CheckedChanged;
 				if (_rbDotnetInstalled != null)
 				{
 					_rbDotnetInstalled.CheckedChanged -= value2;
@@ -2644,98 +2644,97 @@ namespace SyroRex
 		/// </summary>
 		private void GetVolumesInfo()
 		{
-			int num = 0;
-			clsDiskInfoEx clsDiskInfoEx = new clsDiskInfoEx();
-			string[] array = null;
-			string text = null;
+			int row = 0;
+			clsDiskInfoEx diskInfo = new clsDiskInfoEx();
+			string[] disks = null;
+			string parentDisks = null;
 			lvDriveInfo.Items.Clear();
 			DriveInfo[] drives = DriveInfo.GetDrives();
 			foreach (DriveInfo driveInfo in drives)
 			{
-				text = clsDiskInfoEx.GetPhysicalDiskParentFor(driveInfo.RootDirectory.ToString());
-				// A parent text containing ", ", such as "A, B", is split and walked from the last
+				parentDisks = diskInfo.GetPhysicalDiskParentFor(driveInfo.RootDirectory.ToString());
+				// A parent list containing ", ", such as "A, B", is split and walked from the last
 				// part to the first. The last part gets the full row with drive type and sizes.
 				// Each earlier part gets its own row marked "Mirror or Span", with "-" for both
 				// sizes.
-				if (text.Contains(", "))
+				if (parentDisks.Contains(", "))
 				{
-					array = Strings.Split(text, ", ", -1, CompareMethod.Binary);
-					int num2 = checked(array.Length - 1);
-					for (int j = num2; j >= 0; j += -1)
+					disks = Strings.Split(parentDisks, ", ", -1, CompareMethod.Binary);
+					for (int j = disks.Length - 1; j >= 0; j--)
 					{
-						if (j == checked(array.Length - 1))
+						if (j == disks.Length - 1)
 						{
 							// The first column has zero width and stays blank; the visible data
 							// starts in the sub-items.
 							lvDriveInfo.Items.Add("");
-							lvDriveInfo.Items[num].SubItems.Add(driveInfo.RootDirectory.ToString().Replace("\\", ""));
-							lvDriveInfo.Items[num].SubItems.Add(array[j]);
-							lvDriveInfo.Items[num].SubItems.Add(driveInfo.DriveType.ToString());
+							lvDriveInfo.Items[row].SubItems.Add(driveInfo.RootDirectory.ToString().Replace("\\", ""));
+							lvDriveInfo.Items[row].SubItems.Add(disks[j]);
+							lvDriveInfo.Items[row].SubItems.Add(driveInfo.DriveType.ToString());
 							// A drive that is not ready, such as an empty optical drive, shows "No
 							// Disc", since DriveFormat and the sizes throw for it.
 							if (driveInfo.IsReady)
 							{
-								lvDriveInfo.Items[num].SubItems.Add(driveInfo.DriveFormat);
+								lvDriveInfo.Items[row].SubItems.Add(driveInfo.DriveFormat);
 								// Bytes are converted to GB with no decimals: 500,107,862,016
 								// bytes is 465.76 and shows as "466 GB".
-								lvDriveInfo.Items[num].SubItems.Add((driveInfo.TotalSize / 1024.0 / 1024.0 / 1024.0).ToString("N0") + " GB");
-								lvDriveInfo.Items[num].SubItems.Add((driveInfo.AvailableFreeSpace / 1024.0 / 1024.0 / 1024.0).ToString("N0") + " GB");
+								lvDriveInfo.Items[row].SubItems.Add((driveInfo.TotalSize / 1024.0 / 1024.0 / 1024.0).ToString("N0") + " GB");
+								lvDriveInfo.Items[row].SubItems.Add((driveInfo.AvailableFreeSpace / 1024.0 / 1024.0 / 1024.0).ToString("N0") + " GB");
 							}
 							else
 							{
-								lvDriveInfo.Items[num].SubItems.Add("No Disc");
-								lvDriveInfo.Items[num].SubItems.Add("-");
-								lvDriveInfo.Items[num].SubItems.Add("-");
+								lvDriveInfo.Items[row].SubItems.Add("No Disc");
+								lvDriveInfo.Items[row].SubItems.Add("-");
+								lvDriveInfo.Items[row].SubItems.Add("-");
 							}
 						}
 						else
 						{
-							// num advances before each extra row and once more after the group, so
+							// row advances before each extra row and once more after the group, so
 							// it stays one past the last row.
-							num = checked(num + 1);
+							row++;
 							lvDriveInfo.Items.Add("");
-							lvDriveInfo.Items[num].SubItems.Add(driveInfo.RootDirectory.ToString().Replace("\\", ""));
-							lvDriveInfo.Items[num].SubItems.Add(array[j]);
-							lvDriveInfo.Items[num].SubItems.Add("Mirror or Span");
+							lvDriveInfo.Items[row].SubItems.Add(driveInfo.RootDirectory.ToString().Replace("\\", ""));
+							lvDriveInfo.Items[row].SubItems.Add(disks[j]);
+							lvDriveInfo.Items[row].SubItems.Add("Mirror or Span");
 							if (driveInfo.IsReady)
 							{
-								lvDriveInfo.Items[num].SubItems.Add(driveInfo.DriveFormat);
+								lvDriveInfo.Items[row].SubItems.Add(driveInfo.DriveFormat);
 							}
 							else
 							{
-								lvDriveInfo.Items[num].SubItems.Add("");
+								lvDriveInfo.Items[row].SubItems.Add("");
 							}
-							lvDriveInfo.Items[num].SubItems.Add("-");
-							lvDriveInfo.Items[num].SubItems.Add("-");
+							lvDriveInfo.Items[row].SubItems.Add("-");
+							lvDriveInfo.Items[row].SubItems.Add("-");
 						}
 					}
-					num = checked(num + 1);
+					row++;
 				}
 				else
 				{
 					lvDriveInfo.Items.Add("");
-					lvDriveInfo.Items[num].SubItems.Add(driveInfo.RootDirectory.ToString().Replace("\\", ""));
-					lvDriveInfo.Items[num].SubItems.Add(text);
-					lvDriveInfo.Items[num].SubItems.Add(driveInfo.DriveType.ToString());
+					lvDriveInfo.Items[row].SubItems.Add(driveInfo.RootDirectory.ToString().Replace("\\", ""));
+					lvDriveInfo.Items[row].SubItems.Add(parentDisks);
+					lvDriveInfo.Items[row].SubItems.Add(driveInfo.DriveType.ToString());
 					if (driveInfo.IsReady)
 					{
-						lvDriveInfo.Items[num].SubItems.Add(driveInfo.DriveFormat);
-						lvDriveInfo.Items[num].SubItems.Add((driveInfo.TotalSize / 1024.0 / 1024.0 / 1024.0).ToString("N0") + " GB");
-						lvDriveInfo.Items[num].SubItems.Add((driveInfo.AvailableFreeSpace / 1024.0 / 1024.0 / 1024.0).ToString("N0") + " GB");
+						lvDriveInfo.Items[row].SubItems.Add(driveInfo.DriveFormat);
+						lvDriveInfo.Items[row].SubItems.Add((driveInfo.TotalSize / 1024.0 / 1024.0 / 1024.0).ToString("N0") + " GB");
+						lvDriveInfo.Items[row].SubItems.Add((driveInfo.AvailableFreeSpace / 1024.0 / 1024.0 / 1024.0).ToString("N0") + " GB");
 						// Only in the single-parent branch, a volume with less than 1 GB free is
 						// drawn in red.
 						if (driveInfo.AvailableFreeSpace / 1024.0 / 1024.0 / 1024.0 < 1.0)
 						{
-							lvDriveInfo.Items[num].ForeColor = Color.Red;
+							lvDriveInfo.Items[row].ForeColor = Color.Red;
 						}
 					}
 					else
 					{
-						lvDriveInfo.Items[num].SubItems.Add("No Disc");
-						lvDriveInfo.Items[num].SubItems.Add("-");
-						lvDriveInfo.Items[num].SubItems.Add("-");
+						lvDriveInfo.Items[row].SubItems.Add("No Disc");
+						lvDriveInfo.Items[row].SubItems.Add("-");
+						lvDriveInfo.Items[row].SubItems.Add("-");
 					}
-					num = checked(num + 1);
+					row++;
 				}
 			}
 		}
@@ -2745,49 +2744,45 @@ namespace SyroRex
 		/// base share is Width/6. At 564 pixels that is 94, which gives 61, 141, 94, 80, 88 and 94
 		/// for columns 1 to 6, 558 in all.
 		/// </summary>
-		private void frmMain_Resize(object sender, EventArgs e)
+		private void frmSystem_Resize(object sender, EventArgs e)
 		{
-			ushort num = 1;
-			checked
+			int column = 1;
+			do
 			{
-				do
+				int width;
+				if (column == 1)
 				{
-					int num2;
-					if (num == 1)
-					{
-						num2 = (int)Math.Round((double)lvDriveInfo.Width / 6.0);
-						num2 = (int)Math.Round((double)num2 * 0.65);
-					}
-					else if (num == 2)
-					{
-						num2 = (int)Math.Round((double)lvDriveInfo.Width / 6.0);
-						num2 = (int)Math.Round((double)num2 * 1.5);
-					}
-					else if (num == 4)
-					{
-						num2 = (int)Math.Round((double)lvDriveInfo.Width / 6.0);
-						num2 = (int)Math.Round((double)num2 * 0.85);
-					}
-					else if (num == 5)
-					{
-						num2 = (int)Math.Round((double)lvDriveInfo.Width / 6.0);
-						num2 *= 1;
-						// The 6 pixels are taken only when the share is larger than 6, so the
-						// width never drops to zero or below.
-						if (num2 - 6 > 0)
-						{
-							num2 -= 6;
-						}
-					}
-					else
-					{
-						num2 = (int)Math.Round((double)lvDriveInfo.Width / 6.0);
-					}
-					lvDriveInfo.Columns[num].Width = num2;
-					num = (ushort)unchecked(num + 1);
+					width = (int)Math.Round(lvDriveInfo.Width / 6.0);
+					width = (int)Math.Round(width * 0.65);
 				}
-				while ((uint)num <= 6u);
+				else if (column == 2)
+				{
+					width = (int)Math.Round(lvDriveInfo.Width / 6.0);
+					width = (int)Math.Round(width * 1.5);
+				}
+				else if (column == 4)
+				{
+					width = (int)Math.Round(lvDriveInfo.Width / 6.0);
+					width = (int)Math.Round(width * 0.85);
+				}
+				else if (column == 5)
+				{
+					width = (int)Math.Round(lvDriveInfo.Width / 6.0);
+					// The 6 pixels are taken only when the share is larger than 6, so the
+					// width never drops to zero or below.
+					if (width - 6 > 0)
+					{
+						width -= 6;
+					}
+				}
+				else
+				{
+					width = (int)Math.Round(lvDriveInfo.Width / 6.0);
+				}
+				lvDriveInfo.Columns[column].Width = width;
+				column++;
 			}
+			while (column <= 6);
 		}
 
 		/// <summary>
@@ -2801,13 +2796,10 @@ namespace SyroRex
 			{
 				ListViewProcesses.Items.Clear();
 				Process[] processes = System.Diagnostics.Process.GetProcesses();
-				Process[] array;
 				try
 				{
-					array = processes;
-					for (int i = 0; i < array.Length; i = checked(i + 1))
+					foreach (Process process in processes)
 					{
-						Process process = array[i];
 						try
 						{
 							// The item is added before the other columns, so a process that throws
@@ -2815,27 +2807,27 @@ namespace SyroRex
 							ListViewItem listViewItem = ListViewProcesses.Items.Add(process.ProcessName);
 							listViewItem.SubItems.Add(process.Id.ToString());
 							listViewItem.SubItems.Add(process.Threads.Count.ToString());
-							string str = "Normal";
+							string priority = "Normal";
 							// Maps the numeric base priority to a name: 4 is Idle, 8 Normal, 13
 							// High and 24 Real Time. Any other value keeps "Normal".
-							switch (checked(process.BasePriority - 4))
+							switch (process.BasePriority)
 							{
-							case 0:
-								str = "Idle";
-								break;
 							case 4:
-								str = "Normal";
+								priority = "Idle";
 								break;
-							case 9:
-								str = "High";
+							case 8:
+								priority = "Normal";
 								break;
-							case 20:
-								str = "Real Time";
+							case 13:
+								priority = "High";
+								break;
+							case 24:
+								priority = "Real Time";
 								break;
 							}
-							listViewItem.SubItems.Add(str);
+							listViewItem.SubItems.Add(priority);
 							// Private memory goes through FormatBytes, in KB from 1,024 bytes up.
-							listViewItem.SubItems.Add(FormatBytes((double)process.PrivateMemorySize64));
+							listViewItem.SubItems.Add(FormatBytes(process.PrivateMemorySize64));
 							listViewItem.SubItems.Add(process.StartTime.ToShortTimeString());
 							listViewItem.SubItems.Add(process.StartInfo.ToString());
 						}
@@ -2849,7 +2841,7 @@ namespace SyroRex
 				}
 				// Counts every process returned, including any that threw. With "#,#", 1234 shows
 				// as "1,234".
-				LabelTotalProcesses.Text = "Total Processes: " + checked(processes.Length).ToString("#,#");
+				LabelTotalProcesses.Text = "Total Processes: " + processes.Length.ToString("#,#");
 				ListViewProcesses.Sorting = SortOrder.Ascending;
 				ListViewProcesses.Sort();
 			}
@@ -2895,26 +2887,26 @@ namespace SyroRex
 			}
 			informationClass.Initialize(InformationClass.Initializers.GetCpuInfo);
 			LabelName.Text = informationClass.CpuName.Replace("  ", " ").Trim();
-			string text;
-			switch ((int)informationClass.OSPlatform)
+			string osName;
+			switch (informationClass.OSPlatform)
 			{
-			case 0:
-				text = "Win32S 3.1";
+			case PlatformID.Win32S:
+				osName = "Win32S 3.1";
 				break;
-			case 1:
-				text = "Microsoft Windows " + informationClass.OSShortVersion;
+			case PlatformID.Win32Windows:
+				osName = "Microsoft Windows " + informationClass.OSShortVersion;
 				break;
-			case 2:
-				text = "Microsoft Windows NT " + informationClass.OSShortVersion + " Build " + informationClass.OSBuild + " " + informationClass.OSServicePack;
+			case PlatformID.Win32NT:
+				osName = "Microsoft Windows NT " + informationClass.OSShortVersion + " Build " + informationClass.OSBuild + " " + informationClass.OSServicePack;
 				break;
-			case 3:
-				text = "Microsoft Windows CE " + informationClass.OSShortVersion + " Build " + informationClass.OSBuild + " " + informationClass.OSServicePack;
+			case PlatformID.WinCE:
+				osName = "Microsoft Windows CE " + informationClass.OSShortVersion + " Build " + informationClass.OSBuild + " " + informationClass.OSServicePack;
 				break;
-			case 4:
-				text = "Unix " + informationClass.OSShortVersion;
+			case PlatformID.Unix:
+				osName = "Unix " + informationClass.OSShortVersion;
 				break;
 			default:
-				text = "Unknown Operating System";
+				osName = "Unknown Operating System";
 				break;
 			}
 			if (informationClass.OSIs64Bit)
@@ -2929,12 +2921,7 @@ namespace SyroRex
 			// midnight; an equal value leaves the box unchanged.
 			if (DateTime.Compare(informationClass.OSInstallDate, DateTime.Today) != 0)
 			{
-				TextBox textBoxInstallDate = TextBoxInstallDate;
-				DateTime oSInstallDate = informationClass.OSInstallDate;
-				object left = oSInstallDate.ToShortDateString();
-				object right = " ";
-				oSInstallDate = informationClass.OSInstallDate;
-				textBoxInstallDate.Text = Conversions.ToString(Operators.ConcatenateObject(left, Operators.ConcatenateObject(right, oSInstallDate.ToShortTimeString())));
+				TextBoxInstallDate.Text = informationClass.OSInstallDate.ToShortDateString() + " " + informationClass.OSInstallDate.ToShortTimeString();
 			}
 			LabelTotalPhysical.Text = informationClass.MemTotalPhysical;
 			LabelAvailablePhysical.Text = informationClass.MemAvailPhysical;
@@ -2948,49 +2935,46 @@ namespace SyroRex
 		/// </summary>
 		private void Processes_Load(object sender, EventArgs e)
 		{
-			checked
+			rbDotnetInstalled.Checked = true;
+			rbServicesSQL.Checked = true;
+			SysInfo();
+			// Shows a notice when the computer name equals the login name, compared in upper
+			// case.
+			if (Operators.CompareString(_Info.OSMachineName.ToUpper(), _Info.OSUserName.ToUpper(), false) == 0)
 			{
-				rbDotnetInstalled.Checked = true;
-				rbServicesSQL.Checked = true;
-				SysInfo();
-				// Shows a notice when the computer name equals the login name, compared in upper
-				// case.
-				if (Operators.CompareString(_Info.OSMachineName.ToUpper(), _Info.OSUserName.ToUpper(), false) == 0)
-				{
-					string text = "- Tên máy tính trùng tên đăng nhập: " + _Info.OSUserName.ToUpper() + "\r\n";
-					text += "- Bạn cần kiểm tra lại.";
-					CommonFunction.ShowInfomation(text);
-				}
-				GetVolumesInfo();
-				ReadProcess();
-				try
-				{
-					cmdStop.Enabled = false;
-					cmdStart.Enabled = false;
-				}
-				catch (Exception ex)
-				{
-					MessageBox.Show(ex.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				}
-				ReadSvcs();
-				TextBoxFrameworkVersion.Text = "Microsoft .NET Framework " + _Info.NetFrameworkVersion;
-				TextBoxClrVersion.Text = _Info.ClrVersion;
-				// The service pack row is hidden when the value is empty or "0".
-				if (string.IsNullOrEmpty(_Info.ClrServicePack))
-				{
-					LabelFrameworkServicePack.Visible = false;
-					TextBoxClrServicePack.Text = "";
-				}
-				else if (Operators.CompareString(_Info.ClrServicePack.Trim(), "0", false) == 0)
-				{
-					LabelFrameworkServicePack.Visible = false;
-					TextBoxClrServicePack.Text = "";
-				}
-				else
-				{
-					LabelFrameworkServicePack.Visible = true;
-					TextBoxClrServicePack.Text = _Info.ClrServicePack;
-				}
+				string message = "- Tên máy tính trùng tên đăng nhập: " + _Info.OSUserName.ToUpper() + "\r\n";
+				message += "- Bạn cần kiểm tra lại.";
+				CommonFunction.ShowInfomation(message);
+			}
+			GetVolumesInfo();
+			ReadProcess();
+			try
+			{
+				cmdStop.Enabled = false;
+				cmdStart.Enabled = false;
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			ReadSvcs();
+			TextBoxFrameworkVersion.Text = "Microsoft .NET Framework " + _Info.NetFrameworkVersion;
+			TextBoxClrVersion.Text = _Info.ClrVersion;
+			// The service pack row is hidden when the value is empty or "0".
+			if (string.IsNullOrEmpty(_Info.ClrServicePack))
+			{
+				LabelFrameworkServicePack.Visible = false;
+				TextBoxClrServicePack.Text = "";
+			}
+			else if (Operators.CompareString(_Info.ClrServicePack.Trim(), "0", false) == 0)
+			{
+				LabelFrameworkServicePack.Visible = false;
+				TextBoxClrServicePack.Text = "";
+			}
+			else
+			{
+				LabelFrameworkServicePack.Visible = true;
+				TextBoxClrServicePack.Text = _Info.ClrServicePack;
 			}
 		}
 
@@ -3031,8 +3015,8 @@ namespace SyroRex
 		{
 			try
 			{
-				string text = ListViewProcesses.Items[_SelectedIndex].SubItems[1].Text;
-				System.Diagnostics.Process.GetProcessById(Conversions.ToInteger(text), _Info.OSMachineName).Kill();
+				string pid = ListViewProcesses.Items[_SelectedIndex].SubItems[1].Text;
+				System.Diagnostics.Process.GetProcessById(Conversions.ToInteger(pid), _Info.OSMachineName).Kill();
 				ListViewProcesses.Items[_SelectedIndex].Remove();
 			}
 			catch (Exception ex)
@@ -3049,12 +3033,10 @@ namespace SyroRex
 		{
 			if (bytes >= 1024.0)
 			{
-				double num = bytes / 1024.0;
-				return string.Format("{0:N0}", num) + " KB";
+				return string.Format("{0:N0}", bytes / 1024.0) + " KB";
 			}
 			if (bytes >= 0.0 & bytes <= 1023.0)
 			{
-				double num = bytes;
 				return string.Format("{0:N0}", bytes) + " bytes";
 			}
 			return "";
@@ -3064,7 +3046,7 @@ namespace SyroRex
 		/// A click on the form itself disables Start and Stop, the same state as with no service
 		/// selected.
 		/// </summary>
-		private void frmMain_Click(object sender, EventArgs e)
+		private void frmSystem_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -3084,10 +3066,10 @@ namespace SyroRex
 		/// </summary>
 		public void InstalledPrograms()
 		{
-			Microsoft.Win32.RegistryKey registryKey = null;
-			Microsoft.Win32.RegistryKey registryKey2 = null;
-			int num = 0;
-			string[] array = new string[201];
+			Microsoft.Win32.RegistryKey uninstallKey = null;
+			Microsoft.Win32.RegistryKey programKey = null;
+			int imageIndex = 0;
+			string[] valueNames = new string[201];
 			// DoEvents lets the wait form paint before the registry scan blocks the UI thread.
 			SyroRex.My.MyProject.Forms.WaitForm.Show();
 			Application.DoEvents();
@@ -3101,186 +3083,185 @@ namespace SyroRex
 				// On 32-bit Windows only the native key is read, here.
 				if (_Info.OSIs64Bit)
 				{
-					registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false);
+					uninstallKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_UninstallKey32Bit, false);
 				}
 				else
 				{
-					registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false);
+					uninstallKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_UninstallKey64Bit, false);
 				}
 				// If the key cannot be opened, OpenSubKey returns null and the
 				// NullReferenceException ends this pass without a message.
-				string[] subKeyNames = registryKey.GetSubKeyNames();
-				for (int i = 0; i < checked(subKeyNames.Length); i = checked(i + 1))
+				string[] subKeyNames = uninstallKey.GetSubKeyNames();
+				foreach (string subKeyName in subKeyNames)
 				{
-					string text = subKeyNames[i];
-					Array.Clear(array, 0, array.Length);
-					registryKey2?.Close();
+					Array.Clear(valueNames, 0, valueNames.Length);
+					programKey?.Close();
 					if (_Info.OSIs64Bit)
 					{
-						registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + text, false);
+						programKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_UninstallKey32Bit + "\\" + subKeyName, false);
 					}
 					else
 					{
-						registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + text, false);
+						programKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_UninstallKey64Bit + "\\" + subKeyName, false);
 					}
 					// Keys with no values are skipped before their value names are read.
-					if (registryKey2.ValueCount <= 0)
+					if (programKey.ValueCount <= 0)
 					{
 						continue;
 					}
-					array = registryKey2.GetValueNames();
+					valueNames = programKey.GetValueNames();
 					// Entries marked SystemComponent are left out of the list.
-					if (Array.IndexOf(array, "SystemComponent") != -1)
+					if (Array.IndexOf(valueNames, "SystemComponent") != -1)
 					{
 						continue;
 					}
 					// txtProgram1 is matched as a case-sensitive substring of DisplayName, and an
 					// empty filter matches every entry.
-					if (Array.IndexOf(array, "DisplayName") != -1 && registryKey2.GetValue("DisplayName").ToString().Contains(txtProgram1))
+					if (Array.IndexOf(valueNames, "DisplayName") != -1 && programKey.GetValue("DisplayName").ToString().Contains(txtProgram1))
 					{
-						bool flag = false;
-						string text2 = registryKey2.GetValue("DisplayName").ToString();
-						string text3 = (Array.IndexOf(array, "Publisher") == -1) ? "" : registryKey2.GetValue("Publisher").ToString();
-						string text4 = (Array.IndexOf(array, "DisplayVersion") == -1) ? "" : registryKey2.GetValue("DisplayVersion").ToString();
-						string text5 = (Array.IndexOf(array, "HelpLink") == -1) ? " " : registryKey2.GetValue("HelpLink").ToString();
-						string text6 = (Array.IndexOf(array, "HelpTelephone") == -1) ? "" : registryKey2.GetValue("HelpTelephone").ToString();
-						string text7;
-						if (Array.IndexOf(array, "InstallDate") != -1)
+						bool iconFound = false;
+						string displayName = programKey.GetValue("DisplayName").ToString();
+						string publisher = (Array.IndexOf(valueNames, "Publisher") == -1) ? "" : programKey.GetValue("Publisher").ToString();
+						string displayVersion = (Array.IndexOf(valueNames, "DisplayVersion") == -1) ? "" : programKey.GetValue("DisplayVersion").ToString();
+						string helpLink = (Array.IndexOf(valueNames, "HelpLink") == -1) ? " " : programKey.GetValue("HelpLink").ToString();
+						string helpTelephone = (Array.IndexOf(valueNames, "HelpTelephone") == -1) ? "" : programKey.GetValue("HelpTelephone").ToString();
+						string installDate;
+						if (Array.IndexOf(valueNames, "InstallDate") != -1)
 						{
-							text7 = registryKey2.GetValue("InstallDate").ToString();
+							installDate = programKey.GetValue("InstallDate").ToString();
 							try
 							{
 								// A value with neither ',' nor '/' is read as yyyyMMdd. "20180731"
 								// builds 31 July 2018; under an en-US culture the long date
 								// "Tuesday, July 31, 2018" loses everything up to the first ", "
 								// and shows "July 31, 2018".
-								if (!(text7.Contains(",") | text7.Contains("/")))
+								if (!(installDate.Contains(",") | installDate.Contains("/")))
 								{
-									text7 = new DateTime(Conversions.ToInteger(text7.Substring(0, 4)), Conversions.ToInteger(text7.Substring(4, 2)), Conversions.ToInteger(text7.Substring(6, 2))).ToLongDateString();
-									text7 = text7.Remove(0, checked(text7.IndexOf(",") + 2));
+									installDate = new DateTime(Conversions.ToInteger(installDate.Substring(0, 4)), Conversions.ToInteger(installDate.Substring(4, 2)), Conversions.ToInteger(installDate.Substring(6, 2))).ToLongDateString();
+									installDate = installDate.Remove(0, installDate.IndexOf(",") + 2);
 								}
-								else if (text7.Contains("/"))
+								else if (installDate.Contains("/"))
 								{
-									DateTime.TryParse(text7, out var result);
-									text7 = result.ToLongDateString();
-									text7 = text7.Remove(0, checked(text7.IndexOf(",") + 2));
+									DateTime.TryParse(installDate, out var result);
+									installDate = result.ToLongDateString();
+									installDate = installDate.Remove(0, installDate.IndexOf(",") + 2);
 								}
 							}
 							catch (Exception)
 							{
 								// A malformed date blanks only the date column; the program is
 								// still listed.
-								text7 = "";
+								installDate = "";
 							}
 						}
 						else
 						{
-							text7 = "";
+							installDate = "";
 						}
 						// EstimatedSize is divided by 1024 and shown with two decimals, so 204800
 						// becomes "200.00 MB".
-						string text8 = (Array.IndexOf(array, "EstimatedSize") == -1) ? "" : (string.Format("{0:N2}", Conversions.ToDouble(registryKey2.GetValue("EstimatedSize")) / 1024.0) + " MB");
-						if (Array.IndexOf(array, "DisplayIcon") != -1)
+						string estimatedSize = (Array.IndexOf(valueNames, "EstimatedSize") == -1) ? "" : (string.Format("{0:N2}", Conversions.ToDouble(programKey.GetValue("EstimatedSize")) / 1024.0) + " MB");
+						if (Array.IndexOf(valueNames, "DisplayIcon") != -1)
 						{
 							try
 							{
-								string text9 = registryKey2.GetValue("DisplayIcon").ToString();
-								if (string.IsNullOrEmpty(text9))
+								string displayIcon = programKey.GetValue("DisplayIcon").ToString();
+								if (string.IsNullOrEmpty(displayIcon))
 								{
-									flag = false;
+									iconFound = false;
 								}
-								else if (text9.Contains(","))
+								else if (displayIcon.Contains(","))
 								{
-									int num2 = Conversions.ToInteger(text9.Substring(checked(text9.IndexOf(",") + 1)));
-									text9 = text9.Substring(0, text9.IndexOf(","));
-									Icon icon = _Native.GetIcon(text9, num2);
+									int iconIndex = Conversions.ToInteger(displayIcon.Substring(displayIcon.IndexOf(",") + 1));
+									displayIcon = displayIcon.Substring(0, displayIcon.IndexOf(","));
+									Icon icon = _Native.GetIcon(displayIcon, iconIndex);
 									if (icon != null)
 									{
 										AddIcon(icon);
-										flag = true;
+										iconFound = true;
 									}
 								}
 								else
 								{
-									Icon icon = _Native.GetIcon(text9);
+									Icon icon = _Native.GetIcon(displayIcon);
 									if (icon != null)
 									{
 										AddIcon(icon);
-										flag = true;
+										iconFound = true;
 									}
 								}
 							}
 							catch (Exception)
 							{
-								flag = false;
+								iconFound = false;
 							}
 						}
 						// Fallback icon search, which stops at the first hit: Program
 						// Files\Publisher\DisplayName, then Program Files\DisplayName. Each folder
 						// is searched recursively, first for an .exe and then for an .ico.
-						string text10 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\" + text3 + "\\" + text2;
-						if (!flag)
+						string folder = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\" + publisher + "\\" + displayName;
+						if (!iconFound)
 						{
-							flag = SearchFolder(text10, "*.exe", true);
+							iconFound = SearchFolder(folder, "*.exe", true);
 						}
-						if (!flag)
+						if (!iconFound)
 						{
-							flag = SearchFolder(text10, "*.ico", true);
+							iconFound = SearchFolder(folder, "*.ico", true);
 						}
-						text10 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\" + text2;
-						if (!flag)
+						folder = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\" + displayName;
+						if (!iconFound)
 						{
-							flag = SearchFolder(text10, "*.exe", true);
+							iconFound = SearchFolder(folder, "*.exe", true);
 						}
-						if (!flag)
+						if (!iconFound)
 						{
-							flag = SearchFolder(text10, "*.ico", true);
+							iconFound = SearchFolder(folder, "*.ico", true);
 						}
 						// For a key named like a GUID, starting with '{', a folder of that name
 						// under %windir%\Installer is searched at its top level only, for .exe,
 						// then .ico, then any file whose name contains ArpIco.
-						if (text.StartsWith("{") & !flag)
+						if (subKeyName.StartsWith("{") & !iconFound)
 						{
-							text10 = Environment.GetEnvironmentVariable("windir") + "\\Installer\\" + text;
-							if (Directory.Exists(text10))
+							folder = Environment.GetEnvironmentVariable("windir") + "\\Installer\\" + subKeyName;
+							if (Directory.Exists(folder))
 							{
-								if (!flag)
+								if (!iconFound)
 								{
-									flag = SearchFolder(text10, "*.exe", false);
+									iconFound = SearchFolder(folder, "*.exe", false);
 								}
-								if (!flag)
+								if (!iconFound)
 								{
-									flag = SearchFolder(text10, "*.ico", false);
+									iconFound = SearchFolder(folder, "*.ico", false);
 								}
-								if (!flag)
+								if (!iconFound)
 								{
-									flag = SearchFolder(text10, "*ArpIco*", false);
+									iconFound = SearchFolder(folder, "*ArpIco*", false);
 								}
 							}
 						}
 						// When no icon was found, the blank resource image keeps the image lists
 						// in step with the items.
-						if (!flag)
+						if (!iconFound)
 						{
 							AddBlankIcon();
 						}
-						// Image index and num move together. Each listed program adds exactly one
-						// image to both image lists, either an extracted icon or the blank one, so
-						// the image at position num belongs to this item. The item itself is filled
-						// through the reference Add returns: once the list sorts, Add puts it at its
-						// sorted place, and Items[num] may be another row.
-						ListViewItem listViewItem = ListViewPrograms.Items.Add(text2, num);
-						listViewItem.SubItems.Add(text3);
-						listViewItem.SubItems.Add(text4);
-						listViewItem.SubItems.Add(text5);
-						listViewItem.SubItems.Add(text6);
-						listViewItem.SubItems.Add(text7);
-						listViewItem.SubItems.Add(text8);
+						// imageIndex counts the listed programs. Each listed program adds exactly
+						// one image to both image lists, either an extracted icon or the blank one,
+						// so the image at position imageIndex belongs to this item. The item itself
+						// is filled through the reference Add returns: once the list sorts, Add puts
+						// it at its sorted place, and Items[imageIndex] may be another row.
+						ListViewItem listViewItem = ListViewPrograms.Items.Add(displayName, imageIndex);
+						listViewItem.SubItems.Add(publisher);
+						listViewItem.SubItems.Add(displayVersion);
+						listViewItem.SubItems.Add(helpLink);
+						listViewItem.SubItems.Add(helpTelephone);
+						listViewItem.SubItems.Add(installDate);
+						listViewItem.SubItems.Add(estimatedSize);
 						// The image index is also stored as text in the last column. Sorting
 						// reorders the items but not the images, and the selection handler reads
 						// this value to find the large icon.
-						listViewItem.SubItems.Add(Conversions.ToString(num));
-						num = checked(num + 1);
+						listViewItem.SubItems.Add(imageIndex.ToString());
+						imageIndex++;
 					}
 				}
 			}
@@ -3296,8 +3277,8 @@ namespace SyroRex
 			}
 			finally
 			{
-				registryKey?.Close();
-				registryKey2?.Close();
+				uninstallKey?.Close();
+				programKey?.Close();
 				// On a 64-bit system the wait form stays open until the second pass finishes.
 				if (SyroRex.My.MyProject.Forms.WaitForm.Visible && !_Info.OSIs64Bit)
 				{
@@ -3309,7 +3290,7 @@ namespace SyroRex
 			// and sorted together.
 			if (!_Info.OSIs64Bit)
 			{
-				labelNumberPrograms.Text = num.ToString() + " Items";
+				labelNumberPrograms.Text = imageIndex.ToString() + " Items";
 			}
 			if (!_Info.OSIs64Bit)
 			{
@@ -3319,134 +3300,133 @@ namespace SyroRex
 			try
 			{
 				// Second pass, on 64-bit systems only: the native uninstall key, filtered by
-				// txtProgram2. num is not reset, so the items of both passes share one numbering
-				// with the image lists.
+				// txtProgram2. imageIndex is not reset, so the items of both passes share one
+				// numbering with the image lists.
 				if (_Info.OSIs64Bit)
 				{
-					registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false);
-					string[] subKeyNames = registryKey.GetSubKeyNames();
-					for (int i = 0; i < checked(subKeyNames.Length); i = checked(i + 1))
+					uninstallKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_UninstallKey64Bit, false);
+					string[] subKeyNames = uninstallKey.GetSubKeyNames();
+					foreach (string subKeyName in subKeyNames)
 					{
-						string text = subKeyNames[i];
-						Array.Clear(array, 0, array.Length);
-						registryKey2?.Close();
-						registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + text, false);
-						if (registryKey2.ValueCount <= 0 || Array.IndexOf(array = registryKey2.GetValueNames(), "SystemComponent") != -1 || Array.IndexOf(array, "DisplayName") == -1 || !registryKey2.GetValue("DisplayName").ToString().Contains(txtProgram2))
+						Array.Clear(valueNames, 0, valueNames.Length);
+						programKey?.Close();
+						programKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_UninstallKey64Bit + "\\" + subKeyName, false);
+						if (programKey.ValueCount <= 0 || Array.IndexOf(valueNames = programKey.GetValueNames(), "SystemComponent") != -1 || Array.IndexOf(valueNames, "DisplayName") == -1 || !programKey.GetValue("DisplayName").ToString().Contains(txtProgram2))
 						{
 							continue;
 						}
-						bool flag = false;
-						string text2 = registryKey2.GetValue("DisplayName").ToString();
-						string text3 = (Array.IndexOf(array, "Publisher") == -1) ? "" : registryKey2.GetValue("Publisher").ToString();
-						string text4 = (Array.IndexOf(array, "DisplayVersion") == -1) ? "" : registryKey2.GetValue("DisplayVersion").ToString();
-						string text5 = (Array.IndexOf(array, "HelpLink") == -1) ? "" : registryKey2.GetValue("HelpLink").ToString();
-						string text6 = (Array.IndexOf(array, "HelpTelephone") == -1) ? "" : registryKey2.GetValue("HelpTelephone").ToString();
-						string text7;
-						if (Array.IndexOf(array, "InstallDate") != -1)
+						bool iconFound = false;
+						string displayName = programKey.GetValue("DisplayName").ToString();
+						string publisher = (Array.IndexOf(valueNames, "Publisher") == -1) ? "" : programKey.GetValue("Publisher").ToString();
+						string displayVersion = (Array.IndexOf(valueNames, "DisplayVersion") == -1) ? "" : programKey.GetValue("DisplayVersion").ToString();
+						string helpLink = (Array.IndexOf(valueNames, "HelpLink") == -1) ? "" : programKey.GetValue("HelpLink").ToString();
+						string helpTelephone = (Array.IndexOf(valueNames, "HelpTelephone") == -1) ? "" : programKey.GetValue("HelpTelephone").ToString();
+						string installDate;
+						if (Array.IndexOf(valueNames, "InstallDate") != -1)
 						{
-							text7 = registryKey2.GetValue("InstallDate").ToString();
+							installDate = programKey.GetValue("InstallDate").ToString();
 							// This pass has no local catch. A date that fails to convert ends the
 							// whole second pass through the handlers below, which show the
 							// message.
-							if (!(text7.Contains(",") | text7.Contains("/")))
+							if (!(installDate.Contains(",") | installDate.Contains("/")))
 							{
-								text7 = new DateTime(Conversions.ToInteger(text7.Substring(0, 4)), Conversions.ToInteger(text7.Substring(4, 2)), Conversions.ToInteger(text7.Substring(6, 2))).ToLongDateString();
-								text7 = text7.Remove(0, checked(text7.IndexOf(",") + 2));
+								installDate = new DateTime(Conversions.ToInteger(installDate.Substring(0, 4)), Conversions.ToInteger(installDate.Substring(4, 2)), Conversions.ToInteger(installDate.Substring(6, 2))).ToLongDateString();
+								installDate = installDate.Remove(0, installDate.IndexOf(",") + 2);
 							}
-							else if (text7.Contains("/"))
+							else if (installDate.Contains("/"))
 							{
-								DateTime.TryParse(text7, out var result);
-								text7 = result.ToLongDateString();
-								text7 = text7.Remove(0, checked(text7.IndexOf(",") + 2));
+								DateTime.TryParse(installDate, out var result);
+								installDate = result.ToLongDateString();
+								installDate = installDate.Remove(0, installDate.IndexOf(",") + 2);
 							}
 						}
 						else
 						{
-							text7 = "";
+							installDate = "";
 						}
-						string text8 = (Array.IndexOf(array, "EstimatedSize") == -1) ? "" : (string.Format("{0:N2}", Conversions.ToDouble(registryKey2.GetValue("EstimatedSize")) / 1024.0) + " MB");
-						if (Array.IndexOf(array, "DisplayIcon") != -1)
+						string estimatedSize = (Array.IndexOf(valueNames, "EstimatedSize") == -1) ? "" : (string.Format("{0:N2}", Conversions.ToDouble(programKey.GetValue("EstimatedSize")) / 1024.0) + " MB");
+						if (Array.IndexOf(valueNames, "DisplayIcon") != -1)
 						{
-							string text9 = registryKey2.GetValue("DisplayIcon").ToString();
-							if (string.IsNullOrEmpty(text9))
+							string displayIcon = programKey.GetValue("DisplayIcon").ToString();
+							if (string.IsNullOrEmpty(displayIcon))
 							{
-								flag = false;
+								iconFound = false;
 							}
-							else if (text9.Contains(","))
+							else if (displayIcon.Contains(","))
 							{
 								// In this pass a non-digit after the comma throws to the outer
 								// handlers and ends the pass.
-								int num2 = Conversions.ToInteger(text9.Substring(checked(text9.IndexOf(",") + 1)));
-								text9 = text9.Substring(0, text9.IndexOf(","));
-								Icon icon = _Native.GetIcon(text9, num2);
+								int iconIndex = Conversions.ToInteger(displayIcon.Substring(displayIcon.IndexOf(",") + 1));
+								displayIcon = displayIcon.Substring(0, displayIcon.IndexOf(","));
+								Icon icon = _Native.GetIcon(displayIcon, iconIndex);
 								if (icon != null)
 								{
 									AddIcon(icon);
-									flag = true;
+									iconFound = true;
 								}
 							}
 							else
 							{
-								Icon icon = _Native.GetIcon(text9);
+								Icon icon = _Native.GetIcon(displayIcon);
 								if (icon != null)
 								{
 									AddIcon(icon);
-									flag = true;
+									iconFound = true;
 								}
 							}
 						}
-						string text10 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\" + text3 + "\\" + text2;
-						if (!flag)
+						string folder = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\" + publisher + "\\" + displayName;
+						if (!iconFound)
 						{
-							flag = SearchFolder(text10, "*.exe", true);
+							iconFound = SearchFolder(folder, "*.exe", true);
 						}
-						if (!flag)
+						if (!iconFound)
 						{
-							flag = SearchFolder(text10, "*.ico", true);
+							iconFound = SearchFolder(folder, "*.ico", true);
 						}
-						text10 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\" + text2;
-						if (!flag)
+						folder = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\" + displayName;
+						if (!iconFound)
 						{
-							flag = SearchFolder(text10, "*.exe", true);
+							iconFound = SearchFolder(folder, "*.exe", true);
 						}
-						if (!flag)
+						if (!iconFound)
 						{
-							flag = SearchFolder(text10, "*.ico", true);
+							iconFound = SearchFolder(folder, "*.ico", true);
 						}
-						if (text.StartsWith("{") & !flag)
+						if (subKeyName.StartsWith("{") & !iconFound)
 						{
-							text10 = Environment.GetEnvironmentVariable("windir") + "\\Installer\\" + text;
-							if (Directory.Exists(text10))
+							folder = Environment.GetEnvironmentVariable("windir") + "\\Installer\\" + subKeyName;
+							if (Directory.Exists(folder))
 							{
-								if (!flag)
+								if (!iconFound)
 								{
-									flag = SearchFolder(text10, "*.exe", false);
+									iconFound = SearchFolder(folder, "*.exe", false);
 								}
-								if (!flag)
+								if (!iconFound)
 								{
-									flag = SearchFolder(text10, "*.ico", false);
+									iconFound = SearchFolder(folder, "*.ico", false);
 								}
-								if (!flag)
+								if (!iconFound)
 								{
-									flag = SearchFolder(text10, "*ArpIco*", false);
+									iconFound = SearchFolder(folder, "*ArpIco*", false);
 								}
 							}
 						}
-						if (!flag)
+						if (!iconFound)
 						{
 							AddBlankIcon();
 						}
-						ListViewItem listViewItem = ListViewPrograms.Items.Add(text2, num);
-						listViewItem.SubItems.Add(text3);
-						listViewItem.SubItems.Add(text4);
-						listViewItem.SubItems.Add(text5);
-						listViewItem.SubItems.Add(text6);
-						listViewItem.SubItems.Add(text7);
-						listViewItem.SubItems.Add(text8);
-						listViewItem.SubItems.Add(Conversions.ToString(num));
-						num = checked(num + 1);
+						ListViewItem listViewItem = ListViewPrograms.Items.Add(displayName, imageIndex);
+						listViewItem.SubItems.Add(publisher);
+						listViewItem.SubItems.Add(displayVersion);
+						listViewItem.SubItems.Add(helpLink);
+						listViewItem.SubItems.Add(helpTelephone);
+						listViewItem.SubItems.Add(installDate);
+						listViewItem.SubItems.Add(estimatedSize);
+						listViewItem.SubItems.Add(imageIndex.ToString());
+						imageIndex++;
 					}
-					labelNumberPrograms.Text = num.ToString() + " Items";
+					labelNumberPrograms.Text = imageIndex.ToString() + " Items";
 					ListViewPrograms.Sorting = SortOrder.Ascending;
 					ListViewPrograms.Sort();
 				}
@@ -3465,8 +3445,8 @@ namespace SyroRex
 			}
 			finally
 			{
-				registryKey?.Close();
-				registryKey2?.Close();
+				uninstallKey?.Close();
+				programKey?.Close();
 				if (SyroRex.My.MyProject.Forms.WaitForm.Visible)
 				{
 					SyroRex.My.MyProject.Forms.WaitForm.Close();
@@ -3618,16 +3598,15 @@ namespace SyroRex
 			if (Directory.Exists(folder))
 			{
 				string[] files = Directory.GetFiles(folder, searchPattern, searchOption);
-				foreach (string text in files)
+				foreach (string path in files)
 				{
-					string path = text;
-					// Paths longer than 255 characters and names containing Adobe.ico or GAC.exe
-					// are skipped. The first file that yields an icon wins.
-					if (path.Contains("Adobe.ico") || path.Contains("GAC.exe") || path.Length > 255 || !File.Exists(text))
+					// Paths longer than _MaxPath characters and names containing Adobe.ico or
+					// GAC.exe are skipped. The first file that yields an icon wins.
+					if (path.Contains("Adobe.ico") || path.Contains("GAC.exe") || path.Length > _MaxPath || !File.Exists(path))
 					{
 						continue;
 					}
-					Icon icon = _Native.GetIcon(text);
+					Icon icon = _Native.GetIcon(path);
 					if (icon != null)
 					{
 						AddIcon(icon);
@@ -3670,8 +3649,7 @@ namespace SyroRex
 			lvwServices.Items.Clear();
 			try
 			{
-				ServiceController[] array = services;
-				foreach (ServiceController serviceController in array)
+				foreach (ServiceController serviceController in services)
 				{
 					if (serviceController.ServiceName.Contains(txtServiceName1.ToUpper()) | serviceController.ServiceName.Contains(txtServiceName2.ToUpper()) | serviceController.ServiceName.Contains(txtServiceName3.ToUpper()))
 					{
@@ -3704,14 +3682,14 @@ namespace SyroRex
 		{
 			if (Operators.CompareString(lvwServices.SelectedItems[0].Text, "", false) != 0)
 			{
-				string text = lvwServices.SelectedItems[0].SubItems[2].Text;
-				if (Operators.CompareString(text, "Stopped", false) == 0)
+				string status = lvwServices.SelectedItems[0].SubItems[2].Text;
+				if (Operators.CompareString(status, "Stopped", false) == 0)
 				{
 					cmdStop.Enabled = false;
 					cmdStart.Enabled = true;
 					cmdRestart.Enabled = false;
 				}
-				else if (Operators.CompareString(text, "Running", false) == 0)
+				else if (Operators.CompareString(status, "Running", false) == 0)
 				{
 					cmdStop.Enabled = true;
 					cmdStart.Enabled = false;
@@ -3749,8 +3727,7 @@ namespace SyroRex
 			ServiceController[] services = ServiceController.GetServices();
 			try
 			{
-				ServiceController[] array = services;
-				foreach (ServiceController serviceController in array)
+				foreach (ServiceController serviceController in services)
 				{
 					if (Operators.CompareString(Strings.UCase(serviceController.ServiceName), Strings.UCase(ServiceName), false) == 0)
 					{
@@ -3779,8 +3756,7 @@ namespace SyroRex
 			ServiceController[] services = ServiceController.GetServices();
 			try
 			{
-				ServiceController[] array = services;
-				foreach (ServiceController serviceController in array)
+				foreach (ServiceController serviceController in services)
 				{
 					if (Operators.CompareString(Strings.UCase(serviceController.ServiceName), Strings.UCase(ServiceName), false) == 0)
 					{
@@ -3814,8 +3790,7 @@ namespace SyroRex
 			ServiceController[] services = ServiceController.GetServices();
 			try
 			{
-				ServiceController[] array = services;
-				foreach (ServiceController serviceController in array)
+				foreach (ServiceController serviceController in services)
 				{
 					if (Operators.CompareString(Strings.UCase(serviceController.ServiceName), Strings.UCase(ServiceName), false) == 0)
 					{
@@ -3913,7 +3888,7 @@ namespace SyroRex
 			}
 		}
 
-		private void rbDotnetInstalled_CheckedChanged_1(object sender, EventArgs e)
+		private void rbDotnetInstalled_CheckedChanged(object sender, EventArgs e)
 		{
 			if (rbDotnetInstalled.Checked)
 			{
@@ -3923,7 +3898,7 @@ namespace SyroRex
 			}
 		}
 
-		private void rbSQLInstalled_CheckedChanged_1(object sender, EventArgs e)
+		private void rbSQLInstalled_CheckedChanged(object sender, EventArgs e)
 		{
 			if (rbSQLInstalled.Checked)
 			{
