@@ -457,18 +457,18 @@ namespace SyroRex
             {
                 // Both worker events are moved together, so a swapped worker never has DoWork
                 // without its completion handler.
-                RunWorkerCompletedEventHandler handler = new RunWorkerCompletedEventHandler(this.bgBackup_RunWorkerCompleted);
-                DoWorkEventHandler handler2 = new DoWorkEventHandler(this.bgBackup_DoWork);
+                RunWorkerCompletedEventHandler runWorkerCompletedHandler = new RunWorkerCompletedEventHandler(this.bgBackup_RunWorkerCompleted);
+                DoWorkEventHandler doWorkHandler = new DoWorkEventHandler(this.bgBackup_DoWork);
                 if (this._bgBackup != null)
                 {
-                    this._bgBackup.RunWorkerCompleted -= handler;
-                    this._bgBackup.DoWork -= handler2;
+                    this._bgBackup.RunWorkerCompleted -= runWorkerCompletedHandler;
+                    this._bgBackup.DoWork -= doWorkHandler;
                 }
                 this._bgBackup = value;
                 if (this._bgBackup != null)
                 {
-                    this._bgBackup.RunWorkerCompleted += handler;
-                    this._bgBackup.DoWork += handler2;
+                    this._bgBackup.RunWorkerCompleted += runWorkerCompletedHandler;
+                    this._bgBackup.DoWork += doWorkHandler;
                 }
             }
         }
@@ -486,18 +486,18 @@ namespace SyroRex
             {
                 // DropDown reloads the database list, and SelectedIndexChanged proposes the file
                 // name from the chosen database.
-                EventHandler handler = new EventHandler(this.txtDatabase_DropDown);
-                EventHandler handler2 = new EventHandler(this.cboDatabase2_SelectedIndexChanged);
+                EventHandler dropDownHandler = new EventHandler(this.txtDatabase_DropDown);
+                EventHandler selectedIndexChangedHandler = new EventHandler(this.cboDatabase2_SelectedIndexChanged);
                 if (this._cboDatabase2 != null)
                 {
-                    this._cboDatabase2.DropDown -= handler;
-                    this._cboDatabase2.SelectedIndexChanged -= handler2;
+                    this._cboDatabase2.DropDown -= dropDownHandler;
+                    this._cboDatabase2.SelectedIndexChanged -= selectedIndexChangedHandler;
                 }
                 this._cboDatabase2 = value;
                 if (this._cboDatabase2 != null)
                 {
-                    this._cboDatabase2.DropDown += handler;
-                    this._cboDatabase2.SelectedIndexChanged += handler2;
+                    this._cboDatabase2.DropDown += dropDownHandler;
+                    this._cboDatabase2.SelectedIndexChanged += selectedIndexChangedHandler;
                 }
             }
         }

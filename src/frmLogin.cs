@@ -49,15 +49,15 @@ namespace SyroRex
 			{
 				// The handler is detached from the previous control before it is attached to the
 				// new one, so the event is never wired twice.
-				KeyEventHandler __txtPassword_KeyDownEventHandler = new KeyEventHandler(this.txtPassword_KeyDown);
+				KeyEventHandler handler = new KeyEventHandler(this.txtPassword_KeyDown);
 				if (_txtPassword != null)
 				{
-					_txtPassword.KeyDown -= __txtPassword_KeyDownEventHandler;
+					_txtPassword.KeyDown -= handler;
 				}
 				_txtPassword = value;
 				if (_txtPassword != null)
 				{
-					_txtPassword.KeyDown += __txtPassword_KeyDownEventHandler;
+					_txtPassword.KeyDown += handler;
 				}
 			}
 		}
@@ -74,15 +74,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler __btnCancel_ClickEventHandler = new EventHandler(this.btnCancel_Click);
+				EventHandler handler = new EventHandler(this.btnCancel_Click);
 				if (_btnCancel != null)
 				{
-					_btnCancel.Click -= __btnCancel_ClickEventHandler;
+					_btnCancel.Click -= handler;
 				}
 				_btnCancel = value;
 				if (_btnCancel != null)
 				{
-					_btnCancel.Click += __btnCancel_ClickEventHandler;
+					_btnCancel.Click += handler;
 				}
 			}
 		}
@@ -99,15 +99,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler __btnLogin_ClickEventHandler = new EventHandler(this.btnLogin_Click);
+				EventHandler handler = new EventHandler(this.btnLogin_Click);
 				if (_btnLogin != null)
 				{
-					_btnLogin.Click -= __btnLogin_ClickEventHandler;
+					_btnLogin.Click -= handler;
 				}
 				_btnLogin = value;
 				if (_btnLogin != null)
 				{
-					_btnLogin.Click += __btnLogin_ClickEventHandler;
+					_btnLogin.Click += handler;
 				}
 			}
 		}

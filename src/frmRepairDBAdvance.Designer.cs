@@ -571,18 +571,18 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.cboServer_DropDown);
-				EventHandler value3 = new EventHandler(this.cboServer_LostFocus);
+				EventHandler dropDownHandler = new EventHandler(this.cboServer_DropDown);
+				EventHandler lostFocusHandler = new EventHandler(this.cboServer_LostFocus);
 				if (this._cboServer != null)
 				{
-					this._cboServer.DropDown -= value2;
-					this._cboServer.LostFocus -= value3;
+					this._cboServer.DropDown -= dropDownHandler;
+					this._cboServer.LostFocus -= lostFocusHandler;
 				}
 				this._cboServer = value;
 				if (this._cboServer != null)
 				{
-					this._cboServer.DropDown += value2;
-					this._cboServer.LostFocus += value3;
+					this._cboServer.DropDown += dropDownHandler;
+					this._cboServer.LostFocus += lostFocusHandler;
 				}
 			}
 		}
@@ -597,21 +597,21 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.cboDatabase_TextChanged);
-				EventHandler value3 = new EventHandler(this.cboBlankDatabase_SelectedIndexChanged);
-				EventHandler value4 = new EventHandler(this.txtDatabase_DropDown);
+				EventHandler textChangedHandler = new EventHandler(this.cboDatabase_TextChanged);
+				EventHandler selectionChangeCommittedHandler = new EventHandler(this.cboBlankDatabase_SelectedIndexChanged);
+				EventHandler dropDownHandler = new EventHandler(this.txtDatabase_DropDown);
 				if (this._cboBlankDatabase != null)
 				{
-					this._cboBlankDatabase.TextChanged -= value2;
-					this._cboBlankDatabase.SelectionChangeCommitted -= value3;
-					this._cboBlankDatabase.DropDown -= value4;
+					this._cboBlankDatabase.TextChanged -= textChangedHandler;
+					this._cboBlankDatabase.SelectionChangeCommitted -= selectionChangeCommittedHandler;
+					this._cboBlankDatabase.DropDown -= dropDownHandler;
 				}
 				this._cboBlankDatabase = value;
 				if (this._cboBlankDatabase != null)
 				{
-					this._cboBlankDatabase.TextChanged += value2;
-					this._cboBlankDatabase.SelectionChangeCommitted += value3;
-					this._cboBlankDatabase.DropDown += value4;
+					this._cboBlankDatabase.TextChanged += textChangedHandler;
+					this._cboBlankDatabase.SelectionChangeCommitted += selectionChangeCommittedHandler;
+					this._cboBlankDatabase.DropDown += dropDownHandler;
 				}
 			}
 		}
@@ -822,21 +822,21 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.cboErrorDatabase_SelectionChangeCommitted);
-				EventHandler value3 = new EventHandler(this.cboErrorDatabase_DropDown);
-				EventHandler value4 = new EventHandler(this.cboErrorDatabase_TextChanged);
+				EventHandler selectionChangeCommittedHandler = new EventHandler(this.cboErrorDatabase_SelectionChangeCommitted);
+				EventHandler dropDownHandler = new EventHandler(this.cboErrorDatabase_DropDown);
+				EventHandler textChangedHandler = new EventHandler(this.cboErrorDatabase_TextChanged);
 				if (this._cboErrorDatabase != null)
 				{
-					this._cboErrorDatabase.SelectionChangeCommitted -= value2;
-					this._cboErrorDatabase.DropDown -= value3;
-					this._cboErrorDatabase.TextChanged -= value4;
+					this._cboErrorDatabase.SelectionChangeCommitted -= selectionChangeCommittedHandler;
+					this._cboErrorDatabase.DropDown -= dropDownHandler;
+					this._cboErrorDatabase.TextChanged -= textChangedHandler;
 				}
 				this._cboErrorDatabase = value;
 				if (this._cboErrorDatabase != null)
 				{
-					this._cboErrorDatabase.SelectionChangeCommitted += value2;
-					this._cboErrorDatabase.DropDown += value3;
-					this._cboErrorDatabase.TextChanged += value4;
+					this._cboErrorDatabase.SelectionChangeCommitted += selectionChangeCommittedHandler;
+					this._cboErrorDatabase.DropDown += dropDownHandler;
+					this._cboErrorDatabase.TextChanged += textChangedHandler;
 				}
 			}
 		}
@@ -851,15 +851,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnRepair_Click);
+				EventHandler handler = new EventHandler(this.btnRepair_Click);
 				if (this._btnRepair != null)
 				{
-					this._btnRepair.Click -= value2;
+					this._btnRepair.Click -= handler;
 				}
 				this._btnRepair = value;
 				if (this._btnRepair != null)
 				{
-					this._btnRepair.Click += value2;
+					this._btnRepair.Click += handler;
 				}
 			}
 		}
@@ -958,15 +958,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnBackup_Click);
+				EventHandler handler = new EventHandler(this.btnBackup_Click);
 				if (this._btnBackup != null)
 				{
-					this._btnBackup.Click -= value2;
+					this._btnBackup.Click -= handler;
 				}
 				this._btnBackup = value;
 				if (this._btnBackup != null)
 				{
-					this._btnBackup.Click += value2;
+					this._btnBackup.Click += handler;
 				}
 			}
 		}
@@ -1051,18 +1051,18 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode]
 			set
 			{
-				RunWorkerCompletedEventHandler value2 = new RunWorkerCompletedEventHandler(this.bgRepair_RunWorkerCompleted);
-				DoWorkEventHandler value3 = new DoWorkEventHandler(this.bgRepair_DoWork);
+				RunWorkerCompletedEventHandler runWorkerCompletedHandler = new RunWorkerCompletedEventHandler(this.bgRepair_RunWorkerCompleted);
+				DoWorkEventHandler doWorkHandler = new DoWorkEventHandler(this.bgRepair_DoWork);
 				if (this._bgRepair != null)
 				{
-					this._bgRepair.RunWorkerCompleted -= value2;
-					this._bgRepair.DoWork -= value3;
+					this._bgRepair.RunWorkerCompleted -= runWorkerCompletedHandler;
+					this._bgRepair.DoWork -= doWorkHandler;
 				}
 				this._bgRepair = value;
 				if (this._bgRepair != null)
 				{
-					this._bgRepair.RunWorkerCompleted += value2;
-					this._bgRepair.DoWork += value3;
+					this._bgRepair.RunWorkerCompleted += runWorkerCompletedHandler;
+					this._bgRepair.DoWork += doWorkHandler;
 				}
 			}
 		}

@@ -302,15 +302,15 @@ namespace SyroRex
                 // Detaching from the old control before attaching to the new one leaves exactly
                 // one Click subscription after each assignment, including the first one made in
                 // InitializeComponent.
-                EventHandler obj = btnBrowseFile_Click;
+                EventHandler handler = btnBrowseFile_Click;
                 if (_btnBrowseFile != null)
                 {
-                    _btnBrowseFile.Click -= obj;
+                    _btnBrowseFile.Click -= handler;
                 }
                 _btnBrowseFile = value;
                 if (_btnBrowseFile != null)
                 {
-                    _btnBrowseFile.Click += obj;
+                    _btnBrowseFile.Click += handler;
                 }
             }
         }
@@ -341,15 +341,15 @@ namespace SyroRex
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler obj = btnCancel_Click;
+                EventHandler handler = btnCancel_Click;
                 if (_btnCancel != null)
                 {
-                    _btnCancel.Click -= obj;
+                    _btnCancel.Click -= handler;
                 }
                 _btnCancel = value;
                 if (_btnCancel != null)
                 {
-                    _btnCancel.Click += obj;
+                    _btnCancel.Click += handler;
                 }
             }
         }
@@ -365,15 +365,15 @@ namespace SyroRex
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler obj = btnRestore_Click;
+                EventHandler handler = btnRestore_Click;
                 if (_btnRestore != null)
                 {
-                    _btnRestore.Click -= obj;
+                    _btnRestore.Click -= handler;
                 }
                 _btnRestore = value;
                 if (_btnRestore != null)
                 {
-                    _btnRestore.Click += obj;
+                    _btnRestore.Click += handler;
                 }
             }
         }
@@ -464,15 +464,15 @@ namespace SyroRex
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler obj = btnRestoreFolder_Click;
+                EventHandler handler = btnRestoreFolder_Click;
                 if (_btnRestoreFolder != null)
                 {
-                    _btnRestoreFolder.Click -= obj;
+                    _btnRestoreFolder.Click -= handler;
                 }
                 _btnRestoreFolder = value;
                 if (_btnRestoreFolder != null)
                 {
-                    _btnRestoreFolder.Click += obj;
+                    _btnRestoreFolder.Click += handler;
                 }
             }
         }

@@ -1404,18 +1404,18 @@ namespace SyroRex
 			{
 				// The setter moves the handlers from the old control to the new one, so a
 				// reassigned control never leaves handlers attached to both.
-				ListViewItemSelectionChangedEventHandler value2 = ListViewProcesses_ItemSelectionChanged;
-				ColumnClickEventHandler value3 = ListViewProcesses_ColumnClick;
+				ListViewItemSelectionChangedEventHandler itemSelectionChangedHandler = ListViewProcesses_ItemSelectionChanged;
+				ColumnClickEventHandler columnClickHandler = ListViewProcesses_ColumnClick;
 				if (_ListViewProcesses != null)
 				{
-					_ListViewProcesses.ItemSelectionChanged -= value2;
-					_ListViewProcesses.ColumnClick -= value3;
+					_ListViewProcesses.ItemSelectionChanged -= itemSelectionChangedHandler;
+					_ListViewProcesses.ColumnClick -= columnClickHandler;
 				}
 				_ListViewProcesses = value;
 				if (_ListViewProcesses != null)
 				{
-					_ListViewProcesses.ItemSelectionChanged += value2;
-					_ListViewProcesses.ColumnClick += value3;
+					_ListViewProcesses.ItemSelectionChanged += itemSelectionChangedHandler;
+					_ListViewProcesses.ColumnClick += columnClickHandler;
 				}
 			}
 		}
@@ -1533,15 +1533,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = MenuEndProcess_Click;
+				EventHandler handler = MenuEndProcess_Click;
 				if (_MenuEndProcess != null)
 				{
-					_MenuEndProcess.Click -= value2;
+					_MenuEndProcess.Click -= handler;
 				}
 				_MenuEndProcess = value;
 				if (_MenuEndProcess != null)
 				{
-					_MenuEndProcess.Click += value2;
+					_MenuEndProcess.Click += handler;
 				}
 			}
 		}
@@ -1594,15 +1594,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = rbAllServices_CheckedChanged;
+				EventHandler handler = rbAllServices_CheckedChanged;
 				if (_rbAllServices != null)
 				{
-					_rbAllServices.CheckedChanged -= value2;
+					_rbAllServices.CheckedChanged -= handler;
 				}
 				_rbAllServices = value;
 				if (_rbAllServices != null)
 				{
-					_rbAllServices.CheckedChanged += value2;
+					_rbAllServices.CheckedChanged += handler;
 				}
 			}
 		}
@@ -1616,15 +1616,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = rbServicesSQL_CheckedChanged;
+				EventHandler handler = rbServicesSQL_CheckedChanged;
 				if (_rbServicesSQL != null)
 				{
-					_rbServicesSQL.CheckedChanged -= value2;
+					_rbServicesSQL.CheckedChanged -= handler;
 				}
 				_rbServicesSQL = value;
 				if (_rbServicesSQL != null)
 				{
-					_rbServicesSQL.CheckedChanged += value2;
+					_rbServicesSQL.CheckedChanged += handler;
 				}
 			}
 		}
@@ -1638,15 +1638,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = rbServicesDRAMEVIA_CheckedChanged;
+				EventHandler handler = rbServicesDRAMEVIA_CheckedChanged;
 				if (_rbServicesDRAMEVIA != null)
 				{
-					_rbServicesDRAMEVIA.CheckedChanged -= value2;
+					_rbServicesDRAMEVIA.CheckedChanged -= handler;
 				}
 				_rbServicesDRAMEVIA = value;
 				if (_rbServicesDRAMEVIA != null)
 				{
-					_rbServicesDRAMEVIA.CheckedChanged += value2;
+					_rbServicesDRAMEVIA.CheckedChanged += handler;
 				}
 			}
 		}
@@ -1712,15 +1712,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = rbAllPrograms_CheckedChanged;
+				EventHandler handler = rbAllPrograms_CheckedChanged;
 				if (_rbAllPrograms != null)
 				{
-					_rbAllPrograms.CheckedChanged -= value2;
+					_rbAllPrograms.CheckedChanged -= handler;
 				}
 				_rbAllPrograms = value;
 				if (_rbAllPrograms != null)
 				{
-					_rbAllPrograms.CheckedChanged += value2;
+					_rbAllPrograms.CheckedChanged += handler;
 				}
 			}
 		}
@@ -1734,15 +1734,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = rbSQLInstalled_CheckedChanged;
+				EventHandler handler = rbSQLInstalled_CheckedChanged;
 				if (_rbSQLInstalled != null)
 				{
-					_rbSQLInstalled.CheckedChanged -= value2;
+					_rbSQLInstalled.CheckedChanged -= handler;
 				}
 				_rbSQLInstalled = value;
 				if (_rbSQLInstalled != null)
 				{
-					_rbSQLInstalled.CheckedChanged += value2;
+					_rbSQLInstalled.CheckedChanged += handler;
 				}
 			}
 		}
@@ -1756,15 +1756,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = rbDRAMEVIAInstalled_CheckedChanged;
+				EventHandler handler = rbDRAMEVIAInstalled_CheckedChanged;
 				if (_rbDRAMEVIAInstalled != null)
 				{
-					_rbDRAMEVIAInstalled.CheckedChanged -= value2;
+					_rbDRAMEVIAInstalled.CheckedChanged -= handler;
 				}
 				_rbDRAMEVIAInstalled = value;
 				if (_rbDRAMEVIAInstalled != null)
 				{
-					_rbDRAMEVIAInstalled.CheckedChanged += value2;
+					_rbDRAMEVIAInstalled.CheckedChanged += handler;
 				}
 			}
 		}
@@ -1778,15 +1778,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = rbDotnetInstalled_CheckedChanged;
+				EventHandler handler = rbDotnetInstalled_CheckedChanged;
 				if (_rbDotnetInstalled != null)
 				{
-					_rbDotnetInstalled.CheckedChanged -= value2;
+					_rbDotnetInstalled.CheckedChanged -= handler;
 				}
 				_rbDotnetInstalled = value;
 				if (_rbDotnetInstalled != null)
 				{
-					_rbDotnetInstalled.CheckedChanged += value2;
+					_rbDotnetInstalled.CheckedChanged += handler;
 				}
 			}
 		}
@@ -1982,15 +1982,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = cmdStop_Click;
+				EventHandler handler = cmdStop_Click;
 				if (_cmdStop != null)
 				{
-					_cmdStop.Click -= value2;
+					_cmdStop.Click -= handler;
 				}
 				_cmdStop = value;
 				if (_cmdStop != null)
 				{
-					_cmdStop.Click += value2;
+					_cmdStop.Click += handler;
 				}
 			}
 		}
@@ -2004,15 +2004,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = cmdStart_Click;
+				EventHandler handler = cmdStart_Click;
 				if (_cmdStart != null)
 				{
-					_cmdStart.Click -= value2;
+					_cmdStart.Click -= handler;
 				}
 				_cmdStart = value;
 				if (_cmdStart != null)
 				{
-					_cmdStart.Click += value2;
+					_cmdStart.Click += handler;
 				}
 			}
 		}
@@ -2026,15 +2026,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = cmdRefresh_Click;
+				EventHandler handler = cmdRefresh_Click;
 				if (_cmdRefresh != null)
 				{
-					_cmdRefresh.Click -= value2;
+					_cmdRefresh.Click -= handler;
 				}
 				_cmdRefresh = value;
 				if (_cmdRefresh != null)
 				{
-					_cmdRefresh.Click += value2;
+					_cmdRefresh.Click += handler;
 				}
 			}
 		}
@@ -2048,15 +2048,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = lvwServices_Click;
+				EventHandler handler = lvwServices_Click;
 				if (_lvwServices != null)
 				{
-					_lvwServices.Click -= value2;
+					_lvwServices.Click -= handler;
 				}
 				_lvwServices = value;
 				if (_lvwServices != null)
 				{
-					_lvwServices.Click += value2;
+					_lvwServices.Click += handler;
 				}
 			}
 		}
@@ -2252,18 +2252,18 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				ListViewItemSelectionChangedEventHandler value2 = ListViewPrograms_ItemSelectionChanged;
-				ColumnClickEventHandler value3 = ListViewPrograms_ColumnClick;
+				ListViewItemSelectionChangedEventHandler itemSelectionChangedHandler = ListViewPrograms_ItemSelectionChanged;
+				ColumnClickEventHandler columnClickHandler = ListViewPrograms_ColumnClick;
 				if (_ListViewPrograms != null)
 				{
-					_ListViewPrograms.ItemSelectionChanged -= value2;
-					_ListViewPrograms.ColumnClick -= value3;
+					_ListViewPrograms.ItemSelectionChanged -= itemSelectionChangedHandler;
+					_ListViewPrograms.ColumnClick -= columnClickHandler;
 				}
 				_ListViewPrograms = value;
 				if (_ListViewPrograms != null)
 				{
-					_ListViewPrograms.ItemSelectionChanged += value2;
-					_ListViewPrograms.ColumnClick += value3;
+					_ListViewPrograms.ItemSelectionChanged += itemSelectionChangedHandler;
+					_ListViewPrograms.ColumnClick += columnClickHandler;
 				}
 			}
 		}
@@ -2420,15 +2420,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				LinkLabelLinkClickedEventHandler value2 = LinkLabelHelpLink_LinkClicked;
+				LinkLabelLinkClickedEventHandler handler = LinkLabelHelpLink_LinkClicked;
 				if (_LinkLabelHelpLink != null)
 				{
-					_LinkLabelHelpLink.LinkClicked -= value2;
+					_LinkLabelHelpLink.LinkClicked -= handler;
 				}
 				_LinkLabelHelpLink = value;
 				if (_LinkLabelHelpLink != null)
 				{
-					_LinkLabelHelpLink.LinkClicked += value2;
+					_LinkLabelHelpLink.LinkClicked += handler;
 				}
 			}
 		}
@@ -2624,15 +2624,15 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = cmdRestart_Click;
+				EventHandler handler = cmdRestart_Click;
 				if (_cmdRestart != null)
 				{
-					_cmdRestart.Click -= value2;
+					_cmdRestart.Click -= handler;
 				}
 				_cmdRestart = value;
 				if (_cmdRestart != null)
 				{
-					_cmdRestart.Click += value2;
+					_cmdRestart.Click += handler;
 				}
 			}
 		}
