@@ -486,7 +486,7 @@ namespace SyroRex
             {
                 // DropDown reloads the database list, and SelectedIndexChanged proposes the file
                 // name from the chosen database.
-                EventHandler dropDownHandler = new EventHandler(this.txtDatabase_DropDown);
+                EventHandler dropDownHandler = new EventHandler(this.cboDatabase2_DropDown);
                 EventHandler selectedIndexChangedHandler = new EventHandler(this.cboDatabase2_SelectedIndexChanged);
                 if (this._cboDatabase2 != null)
                 {
@@ -519,7 +519,7 @@ namespace SyroRex
         /// opening appear. The query result must have a column called "name", because both
         /// DisplayMember and ValueMember bind to it.
         /// </summary>
-        private void txtDatabase_DropDown(object sender, EventArgs e)
+        private void cboDatabase2_DropDown(object sender, EventArgs e)
         {
             try
             {

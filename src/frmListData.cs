@@ -178,7 +178,7 @@ namespace SyroRex
 		public frmListData()
 		{
 			// The list loads on Shown, so strConnect must be assigned before the form is shown.
-			Shown += new EventHandler(this.frmMain_Shown);
+			Shown += new EventHandler(this.frmListData_Shown);
 			strConnect = string.Empty;
 			strServer = string.Empty;
 			strDatabase = string.Empty;
@@ -380,7 +380,7 @@ namespace SyroRex
 			}
 		}
 
-		private void frmMain_Shown(object sender, EventArgs e)
+		private void frmListData_Shown(object sender, EventArgs e)
 		{
 			GetListData();
         }

@@ -37,8 +37,8 @@ namespace SyroRex
 
         [AccessedThroughProperty("cmdSelectAll")]
         private Button _cmdSelectAll;
-        [AccessedThroughProperty("cmdClosa")]
-        private Button _cmdClosa;
+        [AccessedThroughProperty("cmdClose")]
+        private Button _cmdClose;
         [AccessedThroughProperty("cmdImport")]
         private Button _cmdImport;
         [AccessedThroughProperty("cmdDeselectAll")]
@@ -59,7 +59,7 @@ namespace SyroRex
             var DataGridViewCellStyle1 = new DataGridViewCellStyle();
             var DataGridViewCellStyle2 = new DataGridViewCellStyle();
             cmdSelectAll = new Button();
-            cmdClosa = new Button();
+            cmdClose = new Button();
             cmdImport = new Button();
             cmdDeselectAll = new Button();
             dgrQueryList = new DataGridView();
@@ -79,15 +79,15 @@ namespace SyroRex
             cmdSelectAll.Text = "Select &All";
             cmdSelectAll.UseVisualStyleBackColor = true;
             // 
-            // cmdClosa
+            // cmdClose
             // 
-            cmdClosa.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            cmdClosa.Location = new Point(416, 64);
-            cmdClosa.Name = "cmdClosa";
-            cmdClosa.Size = new Size(71, 23);
-            cmdClosa.TabIndex = 2;
-            cmdClosa.Text = "&Close";
-            cmdClosa.UseVisualStyleBackColor = true;
+            cmdClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            cmdClose.Location = new Point(416, 64);
+            cmdClose.Name = "cmdClose";
+            cmdClose.Size = new Size(71, 23);
+            cmdClose.TabIndex = 2;
+            cmdClose.Text = "&Close";
+            cmdClose.UseVisualStyleBackColor = true;
             // 
             // cmdImport
             // 
@@ -149,7 +149,7 @@ namespace SyroRex
             frmQueryList_Fill_Panel.Controls.Add(prgBar);
             frmQueryList_Fill_Panel.Controls.Add(cmdDeselectAll);
             frmQueryList_Fill_Panel.Controls.Add(cmdSelectAll);
-            frmQueryList_Fill_Panel.Controls.Add(cmdClosa);
+            frmQueryList_Fill_Panel.Controls.Add(cmdClose);
             frmQueryList_Fill_Panel.Controls.Add(cmdImport);
             frmQueryList_Fill_Panel.Cursor = Cursors.Default;
             frmQueryList_Fill_Panel.Location = new Point(1, -27);
@@ -194,14 +194,14 @@ namespace SyroRex
                 _cmdSelectAll.Click += handler;
             }
         } }
-        internal virtual Button cmdClosa { [DebuggerNonUserCode()] get{ return _cmdClosa; } [MethodImpl(MethodImplOptions.Synchronized)] [DebuggerNonUserCode()] set { EventHandler handler = new EventHandler(cmdClosa_Click);
-            if (_cmdClosa != null) {
-                _cmdClosa.Click -= handler;
+        internal virtual Button cmdClose { [DebuggerNonUserCode()] get{ return _cmdClose; } [MethodImpl(MethodImplOptions.Synchronized)] [DebuggerNonUserCode()] set { EventHandler handler = new EventHandler(cmdClose_Click);
+            if (_cmdClose != null) {
+                _cmdClose.Click -= handler;
             }
 
-            _cmdClosa = value;
-            if (_cmdClosa != null) {
-                _cmdClosa.Click += handler;
+            _cmdClose = value;
+            if (_cmdClose != null) {
+                _cmdClose.Click += handler;
             }
         } }
         internal virtual Button cmdImport { [DebuggerNonUserCode()] get{ return _cmdImport; } [MethodImpl(MethodImplOptions.Synchronized)] [DebuggerNonUserCode()] set { EventHandler handler = new EventHandler(cmdImport_Click);

@@ -232,7 +232,7 @@ namespace SyroRex
         }
 
         // nhấn nút Close
-        private void cmdClosa_Click(object sender, EventArgs e)
+        private void cmdClose_Click(object sender, EventArgs e)
         {
             Close();
         }

@@ -597,9 +597,9 @@ namespace SyroRex
 			[MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode]
 			set
 			{
-				EventHandler textChangedHandler = new EventHandler(this.cboDatabase_TextChanged);
+				EventHandler textChangedHandler = new EventHandler(this.cboBlankDatabase_TextChanged);
 				EventHandler selectionChangeCommittedHandler = new EventHandler(this.cboBlankDatabase_SelectedIndexChanged);
-				EventHandler dropDownHandler = new EventHandler(this.txtDatabase_DropDown);
+				EventHandler dropDownHandler = new EventHandler(this.cboBlankDatabase_DropDown);
 				if (this._cboBlankDatabase != null)
 				{
 					this._cboBlankDatabase.TextChanged -= textChangedHandler;
@@ -1176,7 +1176,7 @@ namespace SyroRex
 			return result;
 		}
 
-		private void txtDatabase_DropDown(object sender, EventArgs e)
+		private void cboBlankDatabase_DropDown(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1347,7 +1347,7 @@ namespace SyroRex
 			}
 		}
 
-		private void cboDatabase_TextChanged(object sender, EventArgs e)
+		private void cboBlankDatabase_TextChanged(object sender, EventArgs e)
 		{
 			this.strBlankDatabase = this.cboBlankDatabase.Text;
 		}

@@ -40,7 +40,7 @@ namespace SyroRex
             this.btnClose = new System.Windows.Forms.Button();
             this.ProgressBarUpload = new System.Windows.Forms.ProgressBar();
             this.bgUpload = new System.ComponentModel.BackgroundWorker();
-            this.lblPersion = new System.Windows.Forms.Label();
+            this.lblPercent = new System.Windows.Forms.Label();
             this.SuspendLayout();
             //
             //Label1
@@ -109,13 +109,13 @@ namespace SyroRex
             this.ProgressBarUpload.Size = new System.Drawing.Size(242, 17);
             this.ProgressBarUpload.TabIndex = 5;
             //
-            //lblPersion
+            //lblPercent
             //
-            this.lblPersion.AutoSize = true;
-            this.lblPersion.Location = new System.Drawing.Point(313, 65);
-            this.lblPersion.Name = "lblPersion";
-            this.lblPersion.Size = new System.Drawing.Size(0, 13);
-            this.lblPersion.TabIndex = 8;
+            this.lblPercent.AutoSize = true;
+            this.lblPercent.Location = new System.Drawing.Point(313, 65);
+            this.lblPercent.Name = "lblPercent";
+            this.lblPercent.Size = new System.Drawing.Size(0, 13);
+            this.lblPercent.TabIndex = 8;
             //
             //frmUploadFile
             //
@@ -127,7 +127,7 @@ namespace SyroRex
             this.Controls.Add(this.btnUpload);
             this.Controls.Add(this.btnBrowseFile);
             this.Controls.Add(this.txtEmail);
-            this.Controls.Add(this.lblPersion);
+            this.Controls.Add(this.lblPercent);
             this.Controls.Add(this.Label2);
             this.Controls.Add(this.txtFileName);
             this.Controls.Add(this.Label1);
@@ -315,19 +315,19 @@ namespace SyroRex
                 }
             }
         }
-        private System.Windows.Forms.Label _lblPersion;
+        private System.Windows.Forms.Label _lblPercent;
 
-        internal virtual System.Windows.Forms.Label lblPersion
+        internal virtual System.Windows.Forms.Label lblPercent
         {
             [System.Diagnostics.DebuggerNonUserCode()]
             get
             {
-                return _lblPersion;
+                return _lblPercent;
             }
             [System.Diagnostics.DebuggerNonUserCode(), MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                _lblPersion = value;
+                _lblPercent = value;
             }
         }
     }

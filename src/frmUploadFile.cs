@@ -174,7 +174,7 @@ namespace SyroRex
             {
                 try
                 {
-                    currentDir = Convert.ToString(currentDir + Convert.ToString("/")) + subDir;
+                    currentDir = currentDir + "/" + subDir;
                     ftpRequest = (FtpWebRequest)WebRequest.Create(currentDir);
                     ftpRequest.Method = WebRequestMethods.Ftp.MakeDirectory;
                     ftpRequest.UseBinary = true;
@@ -228,14 +228,14 @@ namespace SyroRex
             ProgressBar progress = ProgressBarUpload;
             SetValueForProgress(ref progress, value);
             ProgressBarUpload = progress;
-            Label label = lblPersion;
+            Label label = lblPercent;
             SetValueForLabel(ref label, value + " %");
-            lblPersion = label;
+            lblPercent = label;
         }
 
         // Method to set the progress value - using this method the value
         // can be set from any thread safely by calling this using the Invoke method
-        private delegate void SetValueProgress(ref ProgressBar label, int value);
+        private delegate void SetValueProgressCallback(ref ProgressBar progress, int value);
         private void SetValueForProgress(ref ProgressBar progress, int value)
         {
             // BeginInvoke does not wait, so the worker keeps uploading while the updates queue up
@@ -244,7 +244,7 @@ namespace SyroRex
             {
                 // this method is called from an invoked thread
                 // so call this method again via Invoke
-                progress.BeginInvoke(new SetValueProgress(SetValueProcess), progress, value);
+                progress.BeginInvoke(new SetValueProgressCallback(SetValueProgress), progress, value);
             }
             else
             {
@@ -256,7 +256,7 @@ namespace SyroRex
         /// Runs on the UI thread. Value must stay within the bar's Minimum to Maximum range,
         /// otherwise setting it throws and the message box shows the error.
         /// </summary>
-        private void SetValueProcess(ref ProgressBar progress, int value)
+        private void SetValueProgress(ref ProgressBar progress, int value)
         {
             try
             {
@@ -270,14 +270,14 @@ namespace SyroRex
 
         // Method to set the text for the label - using this method the text
         // can be set from any thread safely by calling this using the Invoke method
-        private delegate void SetValueLable(ref Label label, string value);
+        private delegate void SetValueLabelCallback(ref Label label, string value);
         private void SetValueForLabel(ref Label label, string value)
         {
             if (label.InvokeRequired)
             {
                 // this method is called from an invoked thread
                 // so call this method again via Invoke
-                label.BeginInvoke(new SetValueLable(SetValueLabel), label, value);
+                label.BeginInvoke(new SetValueLabelCallback(SetValueLabel), label, value);
             }
             else
             {

@@ -56,7 +56,7 @@ namespace SyroRex.Tests
 				form.btnBackup.PerformClick();
 				Assert.Equal(new[] { "Chưa nhập đủ các thông tin, cần kiểm tra lại!" }, dialogs.Messages);
 
-				Members.Invoke(form, "txtDatabase_DropDown", form.cboDatabase2, EventArgs.Empty);
+				Members.Invoke(form, "cboDatabase2_DropDown", form.cboDatabase2, EventArgs.Empty);
 				form.cboDatabase2.SelectedIndex = -1;
 				form.cboDatabase2.SelectedValue = name;
 				Assert.Matches("^" + name + "_\\d{8}_\\d{4}[AP]M_byTools\\.mbk$", form.txtTenFileSaoLuu.Text);

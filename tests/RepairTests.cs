@@ -36,7 +36,7 @@ namespace SyroRex.Tests
 			Members.Invoke(form, "cboServer_LostFocus", form.cboServer, EventArgs.Empty);
 			Assert.StartsWith("Microsoft SQL Server 2016", form.lblServer.Text);
 
-			Members.Invoke(form, "txtDatabase_DropDown", form.cboBlankDatabase, EventArgs.Empty);
+			Members.Invoke(form, "cboBlankDatabase_DropDown", form.cboBlankDatabase, EventArgs.Empty);
 			form.cboBlankDatabase.SelectedValue = blank;
 			Members.Invoke(form, "cboBlankDatabase_SelectedIndexChanged", form.cboBlankDatabase, EventArgs.Empty);
 			Members.Invoke(form, "cboErrorDatabase_DropDown", form.cboErrorDatabase, EventArgs.Empty);

@@ -24,7 +24,7 @@ namespace SyroRex.Tests
 				Server.Pump(() => dialogs.Messages.Count > 0);
 				Assert.Equal(new[] { "Upload thành công." }, dialogs.Messages);
 				Assert.Equal(100, form.ProgressBarUpload.Value);
-				Assert.Equal("100 %", Members.Get<System.Windows.Forms.Label>(form, "lblPersion").Text);
+				Assert.Equal("100 %", Members.Get<System.Windows.Forms.Label>(form, "lblPercent").Text);
 			}
 			string received = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("SERVICES_STUB_DIR")), "ftp", Path.GetFileName(file));
 			Assert.Equal(data, File.ReadAllBytes(received));
