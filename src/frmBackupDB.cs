@@ -526,10 +526,9 @@ namespace SyroRex
                 // Unbinding first lets the new table replace the old one cleanly. Rebinding can
                 // raise SelectedIndexChanged, which proposes a new file name.
                 this.cboDatabase2.DataSource = null;
-                string connectionString = this.strConnect;
-                SqlDataAdapter selectCommand = new SqlDataAdapter(Command.strGetDatabaseList, connectionString);
+                SqlDataAdapter adapter = new SqlDataAdapter(Command.strGetDatabaseList, this.strConnect);
                 DataTable dataTable = new DataTable();
-                selectCommand.Fill(dataTable);
+                adapter.Fill(dataTable);
                 this.cboDatabase2.DisplayMember = "name";
                 this.cboDatabase2.ValueMember = "name";
                 this.cboDatabase2.DataSource = dataTable;
@@ -577,14 +576,14 @@ namespace SyroRex
             {
                 // The lowercase Vietnamese letters with a diacritic: every vowel with its marks and
                 // tones, and d with stroke. ToLower lets the uppercase forms match as well.
-                char[] anyOf = new char[] { 
+                char[] vietnameseLetters = new char[] { 
                     'ă', 'ắ', 'ằ', 'ẳ', 'ặ', 'â', 'ấ', 'ầ', 'ẩ', 'ậ', 'ô', 'ố', 'ồ', 'ổ', 'ộ', 
                     'ơ', 'ớ', 'ờ', 'ở', 'ợ', 'ư', 'ứ', 'ừ', 'ử', 'ự',
                     'á', 'à', 'ả', 'ã', 'ạ', 'ẵ', 'ẫ', 'đ', 'é', 'è', 'ẻ', 'ẽ', 'ẹ', 'ê', 'ế',
                     'ề', 'ể', 'ễ', 'ệ', 'í', 'ì', 'ỉ', 'ĩ', 'ị', 'ó', 'ò', 'ỏ', 'õ', 'ọ', 'ỗ',
                     'ỡ', 'ú', 'ù', 'ủ', 'ũ', 'ụ', 'ữ', 'ý', 'ỳ', 'ỷ', 'ỹ', 'ỵ'
                  };
-                if (dialog.SelectedPath.ToLower().IndexOfAny(anyOf) > 0)
+                if (dialog.SelectedPath.ToLower().IndexOfAny(vietnameseLetters) > 0)
                 {
                     // A refused folder is not copied into the text box, so the earlier value
                     // stays.
@@ -605,8 +604,7 @@ namespace SyroRex
         {
             try
             {
-                string text1 = Conversions.ToString(e.Argument);
-                e.Result = CommonFunction.BackupDataNew(text1, this.strConnect, this.strDatabase);
+                e.Result = CommonFunction.BackupDataNew(Conversions.ToString(e.Argument), this.strConnect, this.strDatabase);
             }
             catch (Exception ex)
             {

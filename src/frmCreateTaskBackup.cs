@@ -196,7 +196,7 @@ namespace SyroRex
             try
             {
                 string strSelectDatabase = GetSelectDatabase();
-                string strWinRarPath = string.Empty;
+                string strArchiverPath = string.Empty;
                 if (Operators.CompareString(strSelectDatabase, string.Empty, false) == 0)
                 {
                     CommonFunction.ShowExclamation("Bạn chưa chọn dữ liệu.");
@@ -241,26 +241,26 @@ namespace SyroRex
                             // deletion task.
                             if (File.Exists("C:\\Program Files\\WinRAR\\WinRAR.exe"))
                             {
-                                strWinRarPath = "C:\\Program Files\\WinRAR\\WinRAR.exe";
-                                strCompressStep = string.Format(strCompressWithWinRar, strWinRarPath);
+                                strArchiverPath = "C:\\Program Files\\WinRAR\\WinRAR.exe";
+                                strCompressStep = string.Format(strCompressWithWinRar, strArchiverPath);
                                 strExtensionCompress = "rar";
                             }
                             else if (File.Exists("C:\\Program Files (x86)\\WinRAR\\WinRAR.exe"))
                             {
-                                strWinRarPath = "C:\\Program Files (x86)\\WinRAR\\WinRAR.exe";
-                                strCompressStep = string.Format(strCompressWithWinRar, strWinRarPath);
+                                strArchiverPath = "C:\\Program Files (x86)\\WinRAR\\WinRAR.exe";
+                                strCompressStep = string.Format(strCompressWithWinRar, strArchiverPath);
                                 strExtensionCompress = "rar";
                             }
                             else if (File.Exists("C:\\Program Files\\7-Zip\\7z.exe"))
                             {
-                                strWinRarPath = "C:\\Program Files\\7-Zip\\7z.exe";
-                                strCompressStep = string.Format(strCompressWith7Zip, strWinRarPath);
+                                strArchiverPath = "C:\\Program Files\\7-Zip\\7z.exe";
+                                strCompressStep = string.Format(strCompressWith7Zip, strArchiverPath);
                                 strExtensionCompress = "zip";
                             }
                             else if (File.Exists("C:\\Program Files (x86)\\7-Zip\\7z.exe"))
                             {
-                                strWinRarPath = "C:\\Program Files (x86)\\7-Zip\\7z.exe";
-                                strCompressStep = string.Format(strCompressWith7Zip, strWinRarPath);
+                                strArchiverPath = "C:\\Program Files (x86)\\7-Zip\\7z.exe";
+                                strCompressStep = string.Format(strCompressWith7Zip, strArchiverPath);
                                 strExtensionCompress = "zip";
                             }
                             else
@@ -369,8 +369,8 @@ namespace SyroRex
             // The checkbox column is added before binding so it becomes column 0. The first column
             // returned by Command.strGetDatabaseList then becomes column 1, which
             // GetSelectDatabase reads as the database name.
-            DataGridViewCheckBoxColumn cboc = new DataGridViewCheckBoxColumn();
-            grdDatabase.Columns.Add(cboc);
+            DataGridViewCheckBoxColumn checkColumn = new DataGridViewCheckBoxColumn();
+            grdDatabase.Columns.Add(checkColumn);
             grdDatabase.DataSource = tblData;
             grdDatabase.Columns[0].Width = 50;
             grdDatabase.Columns[1].HeaderText = "Tên dữ liệu";

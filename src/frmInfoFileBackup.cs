@@ -65,7 +65,7 @@ namespace SyroRex
 
             if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                txtBackupFileInfo.Text = dlg.FileName.ToString();
+                txtBackupFileInfo.Text = dlg.FileName;
             }
         }
 
@@ -88,7 +88,7 @@ namespace SyroRex
 
         private void btnViewInfoDB_Click(object sender, EventArgs e)
         {
-            string str = string.Empty;
+            string message = string.Empty;
             SqlConnection con = new SqlConnection(strConnect);
             // A blank or whitespace-only path shows a warning and never reaches the server.
             if (txtBackupFileInfo.Text.Trim() != "")
@@ -107,54 +107,54 @@ namespace SyroRex
                         con.Open();
                     }
                     // Closing the reader also closes the connection.
-                    SqlDataReader result = sqlcmd.ExecuteReader(CommandBehavior.CloseConnection);
+                    SqlDataReader reader = sqlcmd.ExecuteReader(CommandBehavior.CloseConnection);
                     string databaseversion = string.Empty;
 
-                    while (result.Read())
+                    while (reader.Read())
                     {
-                        string cmd1 = result["DatabaseVersion"].ToString();
-                        if (cmd1 == "539")
+                        string versionNumber = reader["DatabaseVersion"].ToString();
+                        if (versionNumber == "539")
                         {
                             databaseversion = "SQL Server 2000";
                         }
-                        else if (cmd1 == "611")
+                        else if (versionNumber == "611")
                         {
                             databaseversion = "SQL Server 2005";
                         }
-                        else if (cmd1 == "612")
+                        else if (versionNumber == "612")
                         {
                             databaseversion = "SQL Server 2005 SP2";
                         }
-                        else if (cmd1 == "655")
+                        else if (versionNumber == "655")
                         {
                             databaseversion = "SQL Server 2008";
                         }
-                        else if (cmd1 == "660" || cmd1 == "661")
+                        else if (versionNumber == "660" || versionNumber == "661")
                         {
                             databaseversion = "SQL Server 2008 R2";
                         }
-                        else if (cmd1 == "684" || cmd1 == "706")
+                        else if (versionNumber == "684" || versionNumber == "706")
                         {
                             databaseversion = "SQL Server 2012";
                         }
-                        else if (cmd1 == "782")
+                        else if (versionNumber == "782")
                         {
                             databaseversion = "SQL Server 2014";
                         }
-                        else if (cmd1 == "852")
+                        else if (versionNumber == "852")
                         {
                             databaseversion = "SQL Server 2016";
                         }
                         // Overwritten for every backup set, so only the last set in the file is
                         // shown. Unlisted version numbers leave the release name blank, but the
                         // raw build is still shown.
-                        str = "- Tên Máy chủ cũ:  " + result["ServerName"].ToString() + "\r\n- Tên Data cũ:  " + result["DatabaseName"].ToString() + "\r\n- Phiên bản SQL:  " + databaseversion.ToString().Trim() + "\r\n- SQL build: " + result["DatabaseVersion"].ToString();
+                        message = "- Tên Máy chủ cũ:  " + reader["ServerName"].ToString() + "\r\n- Tên Data cũ:  " + reader["DatabaseName"].ToString() + "\r\n- Phiên bản SQL:  " + databaseversion.Trim() + "\r\n- SQL build: " + reader["DatabaseVersion"].ToString();
                     }
-                    result.Close();
+                    reader.Close();
                     sqlcmd.Dispose();
                     con.Dispose();
                     // If the file yields no rows, the message is empty.
-                    CommonFunction.ShowInfomation(str);
+                    CommonFunction.ShowInfomation(message);
                 }
                 catch (Exception ex)
                 {

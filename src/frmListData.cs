@@ -349,26 +349,26 @@ namespace SyroRex
 				}
 				
 				// CloseConnection closes the connection when the reader is closed.
-				SqlDataReader obj = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+				SqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
-				while (obj.Read())
+				while (reader.Read())
 				{
 					// The order of these values must match the column order given to
 					// Columns.AddRange, and each key must match an alias in the query above.
 					string[] arrInfo = new[] {
-						obj["database"].ToString(),
-						obj["status"].ToString(),
-						obj["mdf_file"].ToString(),
-						obj["log_file"].ToString(),
-						obj["smd_SizeMB"].ToString(),
-						obj["sld_SizeMB"].ToString(),
-						obj["created"].ToString(),
-						obj["collec"].ToString()
+						reader["database"].ToString(),
+						reader["status"].ToString(),
+						reader["mdf_file"].ToString(),
+						reader["log_file"].ToString(),
+						reader["smd_SizeMB"].ToString(),
+						reader["sld_SizeMB"].ToString(),
+						reader["created"].ToString(),
+						reader["collec"].ToString()
 					};
 					ListViewItem lvi = new ListViewItem(arrInfo);
 					grdListData.Items.Add(lvi);
 				}
-				obj.Close();
+				reader.Close();
 				cmd.Dispose();
 				cnn.Dispose();
 			}

@@ -511,9 +511,9 @@ namespace SyroRex
 			{
 				string strDatabase = cboDatabase.Text;
 				cboDatabase.DataSource = null;
-				SqlDataAdapter selectCommand = new SqlDataAdapter(Command.strGetDatabaseList, "Data Source=" + txtServer.Text.Trim() + ";Initial Catalog=master;Integrated Security=True");
+				SqlDataAdapter adapter = new SqlDataAdapter(Command.strGetDatabaseList, "Data Source=" + txtServer.Text.Trim() + ";Initial Catalog=master;Integrated Security=True");
 				DataTable dataTable = new DataTable();
-				selectCommand.Fill(dataTable);
+				adapter.Fill(dataTable);
 				cboDatabase.DataSource = dataTable;
 				cboDatabase.DisplayMember = "name";
 				cboDatabase.ValueMember = "name";

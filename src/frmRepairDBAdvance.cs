@@ -1181,11 +1181,9 @@ namespace SyroRex
 			try
 			{
 				this.cboBlankDatabase.DataSource = null;
-				bool flag = this.ValidateData(true);
-				if (flag)
+				if (this.ValidateData(true))
 				{
-					string connectionString = "Data Source=" + this.strServer + ";Initial Catalog=master;Integrated Security=True";
-					SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(Command.strGetDatabaseList, connectionString);
+					SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(Command.strGetDatabaseList, "Data Source=" + this.strServer + ";Initial Catalog=master;Integrated Security=True");
 					DataTable dataTable = new DataTable();
 					sqlDataAdapter.Fill(dataTable);
 					this.cboBlankDatabase.DataSource = dataTable;
@@ -1254,11 +1252,9 @@ namespace SyroRex
 			try
 			{
 				this.cboErrorDatabase.DataSource = null;
-				bool flag = this.ValidateData(true);
-				if (flag)
+				if (this.ValidateData(true))
 				{
-					string connectionString = "Data Source=" + this.strServer + ";Initial Catalog=master;Integrated Security=True";
-					SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(Command.strGetDatabaseList, connectionString);
+					SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(Command.strGetDatabaseList, "Data Source=" + this.strServer + ";Initial Catalog=master;Integrated Security=True");
 					DataTable dataTable = new DataTable();
 					sqlDataAdapter.Fill(dataTable);
 					this.cboErrorDatabase.DataSource = dataTable;
@@ -1282,9 +1278,9 @@ namespace SyroRex
 			{
 				if (Operators.CompareString(this.cboServer.Text, string.Empty, false) != 0)
 				{
-					string text = this.ExecuteReader("master", "GetSQLVersion");
-					this.lblServer.Text = text;
-					this.lblServer.Visible = (Operators.CompareString(text, string.Empty, false) != 0);
+					string version = this.ExecuteReader("master", "GetSQLVersion");
+					this.lblServer.Text = version;
+					this.lblServer.Visible = (Operators.CompareString(version, string.Empty, false) != 0);
 				}
 			}
 			catch (Exception ex)
@@ -1298,12 +1294,11 @@ namespace SyroRex
 			string result;
 			try
 			{
-				string text = string.Empty;
+				string value = string.Empty;
 				this.strServer = this.cboServer.Text;
 				this.LoadConnectionString(strDatabaseName);
 				FileInfo fileInfo = new FileInfo(Environment.CurrentDirectory + "\\Scripts\\" + strFileName + ".sql");
 				string cmdText = string.Format(File.ReadAllText(fileInfo.FullName), strDatabaseName);
-				fileInfo = null;
 				using (SqlConnection sqlConnection = new SqlConnection(this.strConnectionString))
 				{
 					using (SqlCommand sqlCommand = new SqlCommand(cmdText, sqlConnection))
@@ -1315,12 +1310,12 @@ namespace SyroRex
 						{
 							while (sqlDataReader.Read())
 							{
-								text = sqlDataReader.GetString(0);
+								value = sqlDataReader.GetString(0);
 							}
 						}
 					}
 				}
-				result = text;
+				result = value;
 			}
 			catch (Exception)
 			{
@@ -1336,9 +1331,9 @@ namespace SyroRex
 				this.strBlankDatabase = Conversions.ToString(this.cboBlankDatabase.SelectedValue);
 				if (Operators.CompareString(this.cboServer.Text, string.Empty, false) != 0 && Operators.CompareString(this.strBlankDatabase, string.Empty, false) != 0)
 				{
-					string text = this.ExecuteReader(this.strBlankDatabase, "GetDBVersion");
-					this.lblBlankDB.Text = text;
-					this.lblBlankDB.Visible = (Operators.CompareString(text, string.Empty, false) != 0);
+					string version = this.ExecuteReader(this.strBlankDatabase, "GetDBVersion");
+					this.lblBlankDB.Text = version;
+					this.lblBlankDB.Visible = (Operators.CompareString(version, string.Empty, false) != 0);
 				}
 			}
 			catch (Exception ex)
@@ -1359,9 +1354,9 @@ namespace SyroRex
 				this.strErrorDatabase = Conversions.ToString(this.cboErrorDatabase.SelectedValue);
 				if (Operators.CompareString(this.cboErrorDatabase.Text, string.Empty, false) != 0)
 				{
-					string text = this.ExecuteReader(this.strErrorDatabase, "GetDBVersion");
-					this.lblErrorDatabase.Text = text;
-					this.lblErrorDatabase.Visible = (Operators.CompareString(text, string.Empty, false) != 0);
+					string version = this.ExecuteReader(this.strErrorDatabase, "GetDBVersion");
+					this.lblErrorDatabase.Text = version;
+					this.lblErrorDatabase.Visible = (Operators.CompareString(version, string.Empty, false) != 0);
 				}
 			}
 			catch (Exception ex)
@@ -1443,11 +1438,10 @@ namespace SyroRex
 				try
 				{
 					FileInfo fileInfo = new FileInfo(Environment.CurrentDirectory + "\\Scripts\\RepairDataAfterRunTool.sql");
-					string text = string.Format(File.ReadAllText(fileInfo.FullName), this.strBlankDatabase, this.strErrorDatabase) + "\r\n";
-					fileInfo = null;
+					string script = string.Format(File.ReadAllText(fileInfo.FullName), this.strBlankDatabase, this.strErrorDatabase) + "\r\n";
 					using (SqlConnection sqlConnection = new SqlConnection(this.strConnectionString))
 					{
-						using (SqlCommand sqlCommand = new SqlCommand(text, sqlConnection))
+						using (SqlCommand sqlCommand = new SqlCommand(script, sqlConnection))
 						{
 							sqlConnection.Open();
 							sqlCommand.CommandTimeout = 300;
@@ -1457,11 +1451,10 @@ namespace SyroRex
 					if (this.lblErrorDatabase.Text.Contains("DRAMEVIA SME.NET 2015"))
 					{
 						fileInfo = new FileInfo(Environment.CurrentDirectory + "\\Scripts\\Recreate_SYSData_SME2015.sql");
-						text = (string.Format(File.ReadAllText(fileInfo.FullName), this.strErrorDatabase, this.strBlankDatabase) + "\r\n");
-						fileInfo = null;
+						script = string.Format(File.ReadAllText(fileInfo.FullName), this.strErrorDatabase, this.strBlankDatabase) + "\r\n";
 						using (SqlConnection sqlConnection2 = new SqlConnection(this.strConnectionString))
 						{
-							using (SqlCommand sqlCommand2 = new SqlCommand(text, sqlConnection2))
+							using (SqlCommand sqlCommand2 = new SqlCommand(script, sqlConnection2))
 							{
 								sqlConnection2.Open();
 								sqlCommand2.CommandTimeout = 300;

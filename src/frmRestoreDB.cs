@@ -515,7 +515,7 @@ namespace SyroRex
             // An OK with an empty selection is ignored, so the text box is not cleared.
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK && Operators.CompareString(folderBrowserDialog.SelectedPath, string.Empty, TextCompare: false) != 0)
             {
-                char[] anyOf = new char[]
+                char[] vietnameseLetters = new char[]
                 {
                     'ă',
                     'ắ',
@@ -588,7 +588,7 @@ namespace SyroRex
                 // These are the lowercase Vietnamese letters with a diacritic, d with stroke among
                 // them. The path is lowercased first, so capital forms of these letters are refused
                 // as well; on a refused path the text box keeps its previous value.
-                if (folderBrowserDialog.SelectedPath.ToLower().IndexOfAny(anyOf) > 0)
+                if (folderBrowserDialog.SelectedPath.ToLower().IndexOfAny(vietnameseLetters) > 0)
                 {
                     CommonFunction.ShowExclamation("Thư mục sao lưu không được chứa chữ tiếng Việt có dấu.");
                 }
