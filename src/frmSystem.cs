@@ -331,18 +331,18 @@ namespace SyroRex
 		/// <summary>
 		/// Service filters, set by the service radio buttons; null until one of them is checked.
 		/// </summary>
-		public string txtServiceName1;
+		public string strServiceFilter1;
 
-		public string txtServiceName2;
+		public string strServiceFilter2;
 
-		public string txtServiceName3;
+		public string strServiceFilter3;
 
 		/// <summary>
 		/// Program filters for the first and second registry pass.
 		/// </summary>
-		public string txtProgram1;
+		public string strProgramFilter1;
 
-		public string txtProgram2;
+		public string strProgramFilter2;
 
 		/// <summary>
 		/// On 64-bit Windows this is the native uninstall key; the Wow6432Node key holds the
@@ -370,8 +370,8 @@ namespace SyroRex
 			base.Load += Processes_Load;
 			ResourceManager = new System.Resources.ResourceManager("SyroRex.Resources", typeof(frmSystem).Assembly);
 			_Info = new InformationClass();
-			txtProgram1 = "";
-			txtProgram2 = "";
+			strProgramFilter1 = "";
+			strProgramFilter2 = "";
 			_Native = new NativeMethods();
 			InitializeComponent();
 		}
@@ -3061,8 +3061,8 @@ namespace SyroRex
 
 		/// <summary>
 		/// Lists the uninstall registry entries whose DisplayName contains the current filter, each
-		/// with an icon. Callers set txtProgram1 and txtProgram2 first; the program radio buttons
-		/// do this.
+		/// with an icon. Callers set strProgramFilter1 and strProgramFilter2 first; the program
+		/// radio buttons do this.
 		/// </summary>
 		public void InstalledPrograms()
 		{
@@ -3115,9 +3115,9 @@ namespace SyroRex
 					{
 						continue;
 					}
-					// txtProgram1 is matched as a case-sensitive substring of DisplayName, and an
-					// empty filter matches every entry.
-					if (Array.IndexOf(valueNames, "DisplayName") != -1 && programKey.GetValue("DisplayName").ToString().Contains(txtProgram1))
+					// strProgramFilter1 is matched as a case-sensitive substring of DisplayName, and
+					// an empty filter matches every entry.
+					if (Array.IndexOf(valueNames, "DisplayName") != -1 && programKey.GetValue("DisplayName").ToString().Contains(strProgramFilter1))
 					{
 						bool iconFound = false;
 						string displayName = programKey.GetValue("DisplayName").ToString();
@@ -3300,8 +3300,8 @@ namespace SyroRex
 			try
 			{
 				// Second pass, on 64-bit systems only: the native uninstall key, filtered by
-				// txtProgram2. imageIndex is not reset, so the items of both passes share one
-				// numbering with the image lists.
+				// strProgramFilter2. imageIndex is not reset, so the items of both passes share
+				// one numbering with the image lists.
 				if (_Info.OSIs64Bit)
 				{
 					uninstallKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_UninstallKey64Bit, false);
@@ -3311,7 +3311,7 @@ namespace SyroRex
 						Array.Clear(valueNames, 0, valueNames.Length);
 						programKey?.Close();
 						programKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_UninstallKey64Bit + "\\" + subKeyName, false);
-						if (programKey.ValueCount <= 0 || Array.IndexOf(valueNames = programKey.GetValueNames(), "SystemComponent") != -1 || Array.IndexOf(valueNames, "DisplayName") == -1 || !programKey.GetValue("DisplayName").ToString().Contains(txtProgram2))
+						if (programKey.ValueCount <= 0 || Array.IndexOf(valueNames = programKey.GetValueNames(), "SystemComponent") != -1 || Array.IndexOf(valueNames, "DisplayName") == -1 || !programKey.GetValue("DisplayName").ToString().Contains(strProgramFilter2))
 						{
 							continue;
 						}
@@ -3651,7 +3651,7 @@ namespace SyroRex
 			{
 				foreach (ServiceController serviceController in services)
 				{
-					if (serviceController.ServiceName.Contains(txtServiceName1.ToUpper()) | serviceController.ServiceName.Contains(txtServiceName2.ToUpper()) | serviceController.ServiceName.Contains(txtServiceName3.ToUpper()))
+					if (serviceController.ServiceName.Contains(strServiceFilter1.ToUpper()) | serviceController.ServiceName.Contains(strServiceFilter2.ToUpper()) | serviceController.ServiceName.Contains(strServiceFilter3.ToUpper()))
 					{
 						ListViewItem listViewItem = lvwServices.Items.Add(serviceController.DisplayName);
 						listViewItem.SubItems.Add(serviceController.ServiceName);
@@ -3844,9 +3844,9 @@ namespace SyroRex
 		{
 			if (rbAllServices.Checked)
 			{
-				txtServiceName1 = "";
-				txtServiceName2 = "";
-				txtServiceName3 = "";
+				strServiceFilter1 = "";
+				strServiceFilter2 = "";
+				strServiceFilter3 = "";
 			}
 			ReadSvcs();
 		}
@@ -3856,9 +3856,9 @@ namespace SyroRex
 			if (rbServicesSQL.Checked)
 			{
 				// These values are matched as substrings of the service name, in upper case.
-				txtServiceName1 = "MSSQL$";
-				txtServiceName2 = "MSSQLSERVER";
-				txtServiceName3 = "SQLB";
+				strServiceFilter1 = "MSSQL$";
+				strServiceFilter2 = "MSSQLSERVER";
+				strServiceFilter3 = "SQLB";
 			}
 			ReadSvcs();
 		}
@@ -3867,9 +3867,9 @@ namespace SyroRex
 		{
 			if (rbServicesDRAMEVIA.Checked)
 			{
-				txtServiceName1 = "DRAMEVIA";
-				txtServiceName2 = "CUKCUK";
-				txtServiceName3 = "ACT";
+				strServiceFilter1 = "DRAMEVIA";
+				strServiceFilter2 = "CUKCUK";
+				strServiceFilter3 = "ACT";
 			}
 			ReadSvcs();
 		}
@@ -3882,8 +3882,8 @@ namespace SyroRex
 		{
 			if (rbAllPrograms.Checked)
 			{
-				txtProgram1 = "";
-				txtProgram2 = "";
+				strProgramFilter1 = "";
+				strProgramFilter2 = "";
 				InstalledPrograms();
 			}
 		}
@@ -3892,8 +3892,8 @@ namespace SyroRex
 		{
 			if (rbDotnetInstalled.Checked)
 			{
-				txtProgram1 = "Microsoft .NET Framework";
-				txtProgram2 = "Microsoft .NET Framework";
+				strProgramFilter1 = "Microsoft .NET Framework";
+				strProgramFilter2 = "Microsoft .NET Framework";
 				InstalledPrograms();
 			}
 		}
@@ -3902,8 +3902,8 @@ namespace SyroRex
 		{
 			if (rbSQLInstalled.Checked)
 			{
-				txtProgram1 = "Microsoft SQL Server";
-				txtProgram2 = "Microsoft SQL Server";
+				strProgramFilter1 = "Microsoft SQL Server";
+				strProgramFilter2 = "Microsoft SQL Server";
 				InstalledPrograms();
 			}
 		}
@@ -3912,8 +3912,8 @@ namespace SyroRex
 		{
 			if (rbDRAMEVIAInstalled.Checked)
 			{
-				txtProgram1 = "DRAMEVIA";
-				txtProgram2 = "DRAMEVIA";
+				strProgramFilter1 = "DRAMEVIA";
+				strProgramFilter2 = "DRAMEVIA";
 				InstalledPrograms();
 			}
 		}
