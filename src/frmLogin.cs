@@ -280,7 +280,7 @@ namespace SyroRex
 			if (e.KeyCode == Keys.Return)
 			{
 				// Enter goes through the same path as the login button.
-				btnLogin_Click(RuntimeHelpers.GetObjectValue(sender), e);
+				btnLogin_Click(sender, e);
 			}
 		}
 	}

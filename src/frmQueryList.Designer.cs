@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using SyroRex;
 namespace SyroRex
 {
     [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]

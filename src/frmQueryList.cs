@@ -5,7 +5,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using SyroRex;
 namespace SyroRex
 {
     public partial class frmQueryList
@@ -216,18 +215,14 @@ namespace SyroRex
         // Select all
         private void cmdSelectAll_Click(object sender, EventArgs e)
         {
-            int i;
-            var loopTo = dgrQueryList.Rows.Count - 1;
-            for (i = 0; i <= loopTo; i++)
+            for (int i = 0; i < dgrQueryList.Rows.Count; i++)
                 dgrQueryList.Rows[i].Selected = true;
         }
 
         // Unselect all
         private void cmdDeselectAll_Click(object sender, EventArgs e)
         {
-            int i;
-            var loopTo = dgrQueryList.Rows.Count - 1;
-            for (i = 0; i <= loopTo; i++)
+            for (int i = 0; i < dgrQueryList.Rows.Count; i++)
                 dgrQueryList.Rows[i].Selected = false;
         }
 
