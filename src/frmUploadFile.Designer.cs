@@ -300,18 +300,18 @@ namespace SyroRex
             [System.Diagnostics.DebuggerNonUserCode(), MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                System.ComponentModel.DoWorkEventHandler handler = this.bgUpload_DoWork;
-                System.ComponentModel.RunWorkerCompletedEventHandler handler2 = this.bgUpload_RunWorkerCompleted;
+                System.ComponentModel.DoWorkEventHandler doWorkHandler = this.bgUpload_DoWork;
+                System.ComponentModel.RunWorkerCompletedEventHandler runWorkerCompletedHandler = this.bgUpload_RunWorkerCompleted;
                 if (this._bgUpload != null)
                 {
-                    this._bgUpload.DoWork -= handler;
-                    this._bgUpload.RunWorkerCompleted -= handler2;
+                    this._bgUpload.DoWork -= doWorkHandler;
+                    this._bgUpload.RunWorkerCompleted -= runWorkerCompletedHandler;
                 }
                 this._bgUpload = value;
                 if (this._bgUpload != null)
                 {
-                    this._bgUpload.DoWork += handler;
-                    this._bgUpload.RunWorkerCompleted += handler2;
+                    this._bgUpload.DoWork += doWorkHandler;
+                    this._bgUpload.RunWorkerCompleted += runWorkerCompletedHandler;
                 }
             }
         }
